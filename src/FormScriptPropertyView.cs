@@ -1,0 +1,325 @@
+using System;
+using System.Collections.Generic;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+
+using DM.Library;
+using DM.Library.Domain;
+using Newtonsoft.Json;
+
+namespace RENRITIA.ScriptEditor
+{
+    public partial class FormScriptPropertyView : DevComponents.DotNetBar.Office2007Form
+    {
+        /// <summary>
+        /// Static, so only the most recent dialog's choice is kept.
+        /// </summary>
+        public static bool UpdateServiceWithSettings = false;  // stores the value that the user updates via the dialog, to use when the user saves the file.
+
+        public DispatchMessageType Script { get; set; }
+
+        public List<Package> Packages { get; set; }
+
+        public FormScriptPropertyView()
+        {
+            InitializeComponent();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+
+            // Selecting index 0 fires SelectedIndexChanged with "Event" before the binding source
+            // applies the script's own type. An empty Configuration can therefore be filled with
+            // Event defaults first.
+            comboBoxMessageType.SelectedIndex = 0;
+
+            this.dispatchMessageTypeBindingSource.DataSource = Script;
+            comboPackage.DataSource = Packages;
+            comboPackage.DisplayMember = "Name";
+            comboPackage.ValueMember = "Id";
+
+            if (Script.PackageId.HasValue)
+            {
+                comboPackage.SelectedValue = Script.PackageId;
+            }
+            else
+            {
+                // Shows no package. On OK an empty selection stores a null PackageId.
+                comboPackage.SelectedIndex = -1;
+            }
+        }
+
+        public static bool Show(DispatchMessageType dmt)
+        {
+            // Reset so that a Cancel never leaves the value from an earlier dialog in place.
+            UpdateServiceWithSettings = false;
+            FormScriptPropertyView _frmProps = new FormScriptPropertyView();
+            // The dialog edits a clone. On Cancel the caller's object is left untouched. On OK
+            // only the fields listed below are copied back.
+            _frmProps.Script = dmt.Clone();
+            _frmProps.Packages = DM.Library.DataAccess.Adapter.DispatchMessageAdapter.GetPackages();
+
+            if (_frmProps.ShowDialog() == DialogResult.OK)
+            {
+                // Read only on OK. The checkbox starts checked.
+                UpdateServiceWithSettings = _frmProps.checkBoxUpdateService.Checked;
+                dmt.Active = _frmProps.Script.Active;
+                dmt.Description = _frmProps.Script.Description;
+                dmt.Id = _frmProps.Script.Id;
+                dmt.Name = _frmProps.Script.Name;
+                dmt.Version = _frmProps.Script.Version;
+                dmt.MessageType = _frmProps.Script.MessageType;
+                dmt.Configuration = _frmProps.Script.Configuration;
+                dmt.IsSyncMessage = _frmProps.Script.IsSyncMessage;
+                dmt.PackageId = _frmProps.Script.PackageId;
+                return true;
+            }
+            else
+                return false;
+        }
+
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            bool _bHasError = false;
+
+
+            if (String.IsNullOrEmpty(tbScriptName.Text))
+            {
+                errorProviderManager.SetError(tbScriptName, "Field is required");
+                _bHasError = true;
+            }
+
+            // Captures the grid edits before validation. This runs even when the dialog stays
+            // open, so the JSON is always current.
+            Script.Configuration = JsonConvert.SerializeObject(propertyGrid1.SelectedObject);
+
+
+            if (tbScriptName.Text.Contains(' '))
+            {
+                errorProviderManager.SetError(tbScriptName, "Cannot have spaces located in the name");
+                _bHasError = true;
+            }
+
+            if (String.IsNullOrEmpty(tbDescription.Text))
+            {
+                errorProviderManager.SetError(tbDescription, "Field is required");
+                _bHasError = true;
+            }
+
+            // IsValidIdentifier rejects leading digits, symbols and C# keywords. The earlier space
+            // check overlaps with it but gives a clearer message.
+            CodeDomProvider f = CodeDomProvider.CreateProvider("C#");  // using the CodeDom check for safe variable names
+            if (!f.IsValidIdentifier(tbScriptName.Text))
+            {
+                errorProviderManager.SetError(tbScriptName, "Not a valid name.  Hint: Start your variable with a letter and use letters or numbers afterwards.");
+                _bHasError = true;
+            }
+
+
+            // check that the name isn't used in another script
+            if (this.Script.Id == 0)
+                if (DM.Library.DataAccess.Adapter.DispatchMessageTypeAdapter.NameExists(tbScriptName.Text))
+                {
+                    // This is only reached for new scripts (Id 0). An existing script keeps its
+                    // own name without a duplicate check.
+                    errorProviderManager.SetError(tbScriptName, "Script name already defined.");
+                    _bHasError = true;
+                }
+
+            Script.MessageType = comboBoxMessageType.Text;
+
+            if (comboPackage.SelectedItem == null)
+                Script.PackageId = null;
+            else
+            {
+                Package _package = comboPackage.SelectedItem as Package;
+                Script.PackageId = _package.Id;
+            }
+
+            // buttonOK has DialogResult OK, so the dialog would close on its own. Resetting the
+            // result to None keeps the dialog open while errors are shown.
+            if (_bHasError)
+                this.DialogResult = DialogResult.None;
+        }
+
+        private void comboBoxMessageType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.buttonEditSchedule.Visible = false;
+            this.panelTaskProperties.Visible = false;
+
+            if (comboBoxMessageType.Text == MessageTypeEnum.Event.ToString())
+            {
+                // An empty Configuration gets default properties for the chosen type. Existing
+                // JSON is read into whichever type is now selected.
+                if (string.IsNullOrEmpty(Script.Configuration))
+                {
+                    DispatchMessageProperties prop = new DispatchMessageProperties();
+                    Script.Configuration = JsonConvert.SerializeObject(prop);
+                }
+
+                propertyGrid1.SelectedObject = JsonConvert.DeserializeObject<DispatchMessageProperties>(Script.Configuration);
+            }
+            else if (comboBoxMessageType.Text == MessageTypeEnum.Endpoint.ToString() || comboBoxMessageType.Text == MessageTypeEnum.EndpointModule.ToString())
+            {
+                if (string.IsNullOrEmpty(Script.Configuration))
+                {
+                    EndpointProperties prop = new EndpointProperties();
+                    Script.Configuration = JsonConvert.SerializeObject(prop);
+                }
+
+                propertyGrid1.SelectedObject = JsonConvert.DeserializeObject<EndpointProperties>(Script.Configuration);
+            }
+            else if (comboBoxMessageType.Text == MessageTypeEnum.EventModule.ToString())
+            {
+                if (string.IsNullOrEmpty(Script.Configuration))
+                {
+                    DispatchMessageProperties prop = new DispatchMessageProperties();
+                    Script.Configuration = JsonConvert.SerializeObject(prop);
+                }
+
+                propertyGrid1.SelectedObject = JsonConvert.DeserializeObject<DispatchMessageProperties>(Script.Configuration);
+            }
+            else
+            {
+                if (string.IsNullOrEmpty(Script.Configuration))
+                {
+                    TaskScriptProperties prop = new TaskScriptProperties();
+                    Script.Configuration = JsonConvert.SerializeObject(prop);
+                }
+                this.buttonEditSchedule.Visible = true;
+                propertyGrid1.SelectedObject = JsonConvert.DeserializeObject<TaskScriptProperties>(Script.Configuration);
+            }
+        }
+
+        private void propertyGrid1_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
+        {
+            // Keeps Configuration in step with every grid edit, so switching type or pressing OK
+            // sees the latest values.
+            Script.Configuration = JsonConvert.SerializeObject(propertyGrid1.SelectedObject);
+        }
+
+        private void btnAddButton_Click(object sender, EventArgs e)
+        {
+            FormPopupEditor editor = new FormPopupEditor(Cursor.Position.X - FormPopupEditor.DefaultWidth, Cursor.Position.Y + btnAddButton.Height);
+
+            // Empty names and names that match an existing package ignoring case are skipped
+            // without creating anything.
+            if(editor.ShowDialog(this) == DialogResult.OK && !String.IsNullOrEmpty(editor.EnteredText) &&
+                Packages.Count(a=>a.Name.ToLower() == editor.EnteredText.ToLower()) == 0)
+            {
+                DM.Library.DataAccess.Adapter.DispatchMessageAdapter.CreatePackage(editor.EnteredText);
+                // Clearing DataSource first forces the combo box to rebind to the new list.
+                comboPackage.DataSource = null;
+                List<Package> p = DM.Library.DataAccess.Adapter.DispatchMessageAdapter.GetPackages();
+                Packages = p;
+                comboPackage.DataSource = p;
+                comboPackage.Refresh();
+                // This match is case-sensitive and exact, unlike the duplicate check above.
+                comboPackage.SelectedItem = p.SingleOrDefault(a => a.Name == editor.EnteredText);
+            }
+
+
+        }
+
+        private void btnDelButton_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("About to remove the package from the list, are you sure ?", "", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            {
+                Package a = comboPackage.SelectedItem as Package;
+                // With no package selected, nothing is deleted even after the user confirms.
+                if (a == null) return;
+                DM.Library.DataAccess.Adapter.DispatchMessageAdapter.DeletePackage(a);
+                List<Package> b = DM.Library.DataAccess.Adapter.DispatchMessageAdapter.GetPackages();
+                Packages = b;
+                comboPackage.DataSource = b;
+                comboPackage.Refresh();
+            }
+        }
+
+        private void buttonEditSchedule_Click(object sender, EventArgs e)
+        {
+            // The button toggles the panel. Hiding it this way does not apply the panel's edits;
+            // only buttonHide writes them back.
+            if (panelTaskProperties.Visible)
+            {
+                this.panelTaskProperties.Visible = false;
+                return;
+            }
+
+
+            // The grid holds TaskScriptProperties here because the button is only visible for task
+            // types.
+            TaskScriptProperties props = propertyGrid1.SelectedObject as TaskScriptProperties;
+
+            this.cbExecuteOnStartup.Checked = props.ExecuteOnStartup;
+
+            if (props.RunTaskAtIntervalOnly)
+            {
+                rbExecuteAt.Checked = true;
+                rbRepeatAt.Checked = false;
+                this.tbDurationBetweenInSeconds.Text = "";
+
+                // In this mode IntervalInSeconds holds seconds since midnight, not a gap between
+                // runs. For example, 3600 shows as 01:00 and 52200 shows as 14:30.
+                this.dtPickerTimeOfDay.Value = DateTime.Now.Date.Add(new TimeSpan(0, 0, props.IntervalInSeconds));
+            }
+            else
+            {
+                rbExecuteAt.Checked = false;
+                rbRepeatAt.Checked = true;
+
+                this.tbDurationBetweenInSeconds.Text = props.IntervalInSeconds.ToString();
+            }
+
+
+            this.panelTaskProperties.Visible = true;
+            propertyGrid1.Refresh();
+        }
+
+        private void buttonHide_Click(object sender, EventArgs e)
+        {
+            this.panelTaskProperties.Visible = false;
+            TaskScriptProperties props = propertyGrid1.SelectedObject as TaskScriptProperties;
+
+            props.ExecuteOnStartup = this.cbExecuteOnStartup.Checked;
+            // The "time of day" radio button sets RunTaskAtIntervalOnly, so a true value means
+            // IntervalInSeconds is a clock time. Keep this pairing in step with
+            // buttonEditSchedule_Click.
+            props.RunTaskAtIntervalOnly = rbExecuteAt.Checked;
+
+            {
+                int dur = 0;
+                Int32.TryParse(tbDurationBetweenInSeconds.Text, out dur);
+
+                // Empty, non-numeric or non-positive input falls back to 60000 seconds. The value
+                // is only used when repeat mode is checked.
+                if (dur <= 0) dur = 60000; // default intervals in seconds
+                if (rbRepeatAt.Checked)
+                    props.IntervalInSeconds = dur;
+                else
+                {
+                    // Stores the picked time as seconds since midnight. For example, 14:30 gives
+                    // 52200. The date part of the picker is ignored.
+                    props.IntervalInSeconds = (int)dtPickerTimeOfDay.Value.TimeOfDay.TotalSeconds;
+                }
+            }
+
+
+
+            propertyGrid1.Refresh();
+        }
+
+        private void rbRepeatAt_CheckedChanged(object sender, EventArgs e)
+        {
+            this.tbDurationBetweenInSeconds.Visible = rbRepeatAt.Checked;
+        }
+
+        private void rbExecuteAt_CheckedChanged(object sender, EventArgs e)
+        {
+            this.dtPickerTimeOfDay.Visible = rbExecuteAt.Checked;
+        }
+    }
+}

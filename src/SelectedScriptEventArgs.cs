@@ -1,0 +1,11 @@
+using DM.Library.Domain;
+using RENRITIA.ScriptEditor.ComboItems;
+using System;
+
+namespace RENRITIA.ScriptEditor
+{
+    /// <summary>
+    /// Events raised with this delegate take any EventArgs, including SelectedScriptEventArgs.
+    /// </summary>
+    public delegate void MessageEvent(object sender, EventArgs e);
+}
