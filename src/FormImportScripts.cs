@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using RENRITIA.Library.DataAccess.Adapter;
+using DM.Library.DataAccess.Adapter;
 using BitFactory.Logging;
 using Newtonsoft.Json;
-using RENRITIA.Library.Domain.Configuration;
-using RENRITIA.Library.Domain;
+using DM.Library.Domain.Configuration;
+using DM.Library.Domain;
 
 namespace RENRITIA.ScriptEditor
 {

@@ -181,7 +181,7 @@ namespace RENRITIA.ScriptEditor
             // 
             // queueConnectionParameterBindingSource
             // 
-            this.queueConnectionParameterBindingSource.DataSource = typeof(RENRITIA.Library.Domain.Configuration.QueueConnectionParameter);
+            this.queueConnectionParameterBindingSource.DataSource = typeof(DM.Library.Domain.Configuration.QueueConnectionParameter);
             // 
             // FormQueueEditor
             // 

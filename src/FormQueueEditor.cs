@@ -1,6 +1,6 @@
 using DevComponents.DotNetBar.Metro;
-using RENRITIA.Library;
-using RENRITIA.Library.Domain.Configuration;
+using DM.Library;
+using DM.Library.Domain.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Linq;

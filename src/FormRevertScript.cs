@@ -1,5 +1,5 @@
-using RENRITIA.Library.DataAccess.Adapter;
-using RENRITIA.Library.Domain;
+using DM.Library.DataAccess.Adapter;
+using DM.Library.Domain;
 using System;
 using System.Linq;
 using System.Windows.Forms;

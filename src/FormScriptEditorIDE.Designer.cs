@@ -544,6 +544,7 @@ namespace RENRITIA.ScriptEditor
             this.buttonItemReloadScript.Name = "buttonItemReloadScript";
             this.buttonItemReloadScript.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlR);
             this.buttonItemReloadScript.Text = "&Reload Scripts";
+            this.buttonItemReloadScript.Click += new System.EventHandler(this.toolStripButtonRestart_Click);
             // 
             // buttonItem9
             // 

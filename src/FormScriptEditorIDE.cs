@@ -491,12 +491,12 @@ namespace RENRITIA.ScriptEditor
         private void toolStripButtonNewScript_Click(object sender, EventArgs e)
         {
             DispatchMessageType msgType = new DispatchMessageType();
-            msgType.MessageType = MessageTypeEnum.TaskScript.ToString();
+            msgType.MessageType = MessageTypeEnum.Event.ToString();
             if (FormScriptPropertyView.Show(msgType))
             {
                 string oldName = msgType.Name;
                 // Create an appropriate template script for the script type
-                if (msgType.MessageType == MessageTypeEnum.TaskScript.ToString())
+                if (msgType.MessageType == MessageTypeEnum.Event.ToString())
                 {
                     // Each script type gets a template file that is chosen by language and read
                     // from the working directory. If the file is missing, the script body is just
@@ -513,7 +513,7 @@ namespace RENRITIA.ScriptEditor
                         msgType.Script = $"{comment}New event script: {msgType.Name}";
                     }
                 }
-                else if (msgType.MessageType == MessageTypeEnum.ExternalScript.ToString()) // External script
+                else if (msgType.MessageType == MessageTypeEnum.Endpoint.ToString()) // External script
                 {
                     ScriptDefinition scriptDefinition = ScriptDefinition.GetEndpointScript(msgType);
                     string comment = scriptDefinition.Language == ScriptLanguageEnum.CSharp ? "//" : "'";
@@ -527,7 +527,7 @@ namespace RENRITIA.ScriptEditor
                         msgType.Script = comment + "New endpoint script: ctx.Data result from HTTP POST; Return a dynamic data type" + msgType.Name;
                     }
                 }
-                else if (msgType.MessageType == MessageTypeEnum.EventModuleScript.ToString())
+                else if (msgType.MessageType == MessageTypeEnum.EventModule.ToString())
                 {
                     var scriptDefinition = ScriptDefinition.GetEventModuleScript(msgType);
                     string comment = scriptDefinition.Language == ScriptLanguageEnum.CSharp ? "//" : "'";
@@ -541,7 +541,7 @@ namespace RENRITIA.ScriptEditor
                         msgType.Script = comment + "New module type;  this is a c# class.  It is possible to import custom namespaces and define functions; " + msgType.Name;
                     }
                 }
-                else if (msgType.MessageType == MessageTypeEnum.EndpointModuleScript.ToString())
+                else if (msgType.MessageType == MessageTypeEnum.EndpointModule.ToString())
                 {
                     ScriptDefinition scriptDefinition = ScriptDefinition.GetEndpointModuleScript(msgType);
                     string comment = scriptDefinition.Language == ScriptLanguageEnum.CSharp ? "//" : "'";
@@ -555,7 +555,7 @@ namespace RENRITIA.ScriptEditor
                         msgType.Script = $"{comment}New endpoint script rev 2;  this is a c# class.  It is possible to import custom namespaces and define functions; {msgType.Name}";
                     }
                 }
-                else if (msgType.MessageType == MessageTypeEnum.TaskModuleScript.ToString())
+                else if (msgType.MessageType == MessageTypeEnum.TaskModule.ToString())
                 {
                     ScriptDefinition scriptDefinition = ScriptDefinition.GetTaskModuleScript(msgType);
                     string comment = scriptDefinition.Language == ScriptLanguageEnum.CSharp ? "//" : "'";
@@ -823,30 +823,30 @@ namespace RENRITIA.ScriptEditor
             string msgTypeScript;
 
             ScriptDefinition scriptDefinition;
-            // The mapping is crossed here: a TaskScript is wrapped with GetEventScript and the
-            // fallback uses GetTaskScript. New-script templating in this file pairs them the other
-            // way round.
-            if (msgType.MessageType == MessageTypeEnum.TaskScript.ToString())
+            // An Event script is wrapped with GetEventScript and the fallback (Task) uses
+            // GetTaskScript. New-script templating in this file pairs them the other way round,
+            // where only the language is read.
+            if (msgType.MessageType == MessageTypeEnum.Event.ToString())
             {
                 scriptDefinition = ScriptDefinition.GetEventScript(msgType);
                 msgTypeScript = scriptDefinition.Text;
             }
-            else if (msgType.MessageType == MessageTypeEnum.ExternalScript.ToString())
+            else if (msgType.MessageType == MessageTypeEnum.Endpoint.ToString())
             {
                 scriptDefinition = ScriptDefinition.GetEndpointScript(msgType);
                 msgTypeScript = scriptDefinition.Text;
             }
-            else if (msgType.MessageType == MessageTypeEnum.EventModuleScript.ToString())
+            else if (msgType.MessageType == MessageTypeEnum.EventModule.ToString())
             {
                 scriptDefinition = ScriptDefinition.GetEventModuleScript(msgType);
                 msgTypeScript = scriptDefinition.Text;
             }
-            else if (msgType.MessageType == MessageTypeEnum.TaskModuleScript.ToString())
+            else if (msgType.MessageType == MessageTypeEnum.TaskModule.ToString())
             {
                 scriptDefinition = ScriptDefinition.GetTaskModuleScript(msgType);
                 msgTypeScript = scriptDefinition.Text;
             }
-            else if (msgType.MessageType == MessageTypeEnum.EndpointModuleScript.ToString())
+            else if (msgType.MessageType == MessageTypeEnum.EndpointModule.ToString())
             {
                 scriptDefinition = ScriptDefinition.GetEndpointModuleScript(msgType);
                 msgTypeScript = scriptDefinition.Text;
@@ -893,8 +893,8 @@ namespace RENRITIA.ScriptEditor
                     ListViewItem item = listViewErrors.Items.Add(a.ErrorText, a.IsWarning ? 1 : 0);
                     // Compiler line numbers count the generated header that wraps the script body.
                     // Shifting by HeaderLineCount and adding one maps them onto the body shown in
-                    // the editor. For example, with a 12-line header, compiler line 15 becomes
-                    // body line 4.
+                    // the editor. For example, with a 12-line header (HeaderLineCount 13, one past
+                    // the header), compiler line 15 becomes body line 3.
                     a.Line = a.Line - scriptDefinition.HeaderLineCount + 1;
                     // Errors reported inside the header would map to zero or below, so they are
                     // pinned to the first body line.
@@ -1001,7 +1001,7 @@ namespace RENRITIA.ScriptEditor
                 // Task and event-module scripts take the message path, external and
                 // endpoint-module scripts take the endpoint path, and every other type runs as a
                 // task.
-                if ((this.Model.CurrentMessageType.MessageType == MessageTypeEnum.TaskScript.ToString()) || (this.Model.CurrentMessageType.MessageType == MessageTypeEnum.EventModuleScript.ToString()))
+                if ((this.Model.CurrentMessageType.MessageType == MessageTypeEnum.Event.ToString()) || (this.Model.CurrentMessageType.MessageType == MessageTypeEnum.EventModule.ToString()))
                 {
                     // Clearing the engine cache before the run makes the engine load the script
                     // again instead of reusing a cached copy.
@@ -1012,7 +1012,7 @@ namespace RENRITIA.ScriptEditor
                 }
                 else
                 {
-                    if ((this.Model.CurrentMessageType.MessageType == MessageTypeEnum.ExternalScript.ToString()) || (this.Model.CurrentMessageType.MessageType == MessageTypeEnum.EndpointModuleScript.ToString()))
+                    if ((this.Model.CurrentMessageType.MessageType == MessageTypeEnum.Endpoint.ToString()) || (this.Model.CurrentMessageType.MessageType == MessageTypeEnum.EndpointModule.ToString()))
                     {
                         AddMessage("EndpointScript Start");
                         ScriptEngine.EndpointScriptCache.Clear();
@@ -1618,27 +1618,27 @@ namespace RENRITIA.ScriptEditor
             string msgTypeScript;
             ScriptDefinition scriptDefinition;
 
-            if (this.Model.CurrentMessageType.MessageType == MessageTypeEnum.TaskScript.ToString())
+            if (this.Model.CurrentMessageType.MessageType == MessageTypeEnum.Event.ToString())
             {
                 scriptDefinition = ScriptDefinition.GetEventScript(this.Model.CurrentMessageType);
                 msgTypeScript = scriptDefinition.Text;
             }
-            else if (this.Model.CurrentMessageType.MessageType == MessageTypeEnum.ExternalScript.ToString())
+            else if (this.Model.CurrentMessageType.MessageType == MessageTypeEnum.Endpoint.ToString())
             {
                 scriptDefinition = ScriptDefinition.GetEndpointScript(this.Model.CurrentMessageType);
                 msgTypeScript = scriptDefinition.Text;
             }
-            else if (this.Model.CurrentMessageType.MessageType == MessageTypeEnum.EndpointModuleScript.ToString())
+            else if (this.Model.CurrentMessageType.MessageType == MessageTypeEnum.EndpointModule.ToString())
             {
                 scriptDefinition = ScriptDefinition.GetEndpointModuleScript(this.Model.CurrentMessageType);
                 msgTypeScript = scriptDefinition.Text;
             }
-            else if (this.Model.CurrentMessageType.MessageType == MessageTypeEnum.TaskModuleScript.ToString())
+            else if (this.Model.CurrentMessageType.MessageType == MessageTypeEnum.TaskModule.ToString())
             {
                 scriptDefinition = ScriptDefinition.GetTaskModuleScript(this.Model.CurrentMessageType);
                 msgTypeScript = scriptDefinition.Text;
             }
-            else if (this.Model.CurrentMessageType.MessageType == MessageTypeEnum.EventModuleScript.ToString())
+            else if (this.Model.CurrentMessageType.MessageType == MessageTypeEnum.EventModule.ToString())
             {
                 scriptDefinition = ScriptDefinition.GetEventModuleScript(this.Model.CurrentMessageType);
                 msgTypeScript = scriptDefinition.Text;

@@ -3,10 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.Common;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
-using RENRITIA.Library.DataAccess;
-using RENRITIA.Library.Domain;
-using RENRITIA.Library.Domain.Configuration;
+using DM.Library.DataAccess;
+using DM.Library.Domain;
+using DM.Library.Domain.Configuration;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Metro;
@@ -141,8 +142,9 @@ namespace RENRITIA.ScriptEditor
             // SubItems[1] is the example string and SubItems[2] the provider name, matching the
             // column order added in OnLoad.
             tbAilConnectionString.Text = listViewConnectionStringTemplates.SelectedItems[0].SubItems[1].Text;
-            // The provider name is a string, so it matches no enum item in the combo.
-            cmbConnectionType.SelectedItem = listViewConnectionStringTemplates.SelectedItems[0].SubItems[2].Text;
+            // The combo holds enum values, so the type whose provider name the template gives is selected.
+            cmbConnectionType.SelectedItem = Enum.GetValues(typeof(DbHelper.DatabaseConnectionTypeEnum)).Cast<DbHelper.DatabaseConnectionTypeEnum>()
+                .First(type => DbHelper.GetProviderName(type) == listViewConnectionStringTemplates.SelectedItems[0].SubItems[2].Text);
         }
 
         protected override void Dispose(bool disposing)

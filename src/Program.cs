@@ -10,6 +10,7 @@ using DM.Library.Domain.Configuration;
 using Newtonsoft.Json;
 using DM.Library;
 using System.Diagnostics;
+using System.Reflection;
 using Newtonsoft.Json.Converters;
 
 namespace RENRITIA.ScriptEditor
@@ -204,13 +205,13 @@ namespace RENRITIA.ScriptEditor
             settings.ConnectionStrings["AiDb"].ConnectionString = selectedProject.Connection.GetConnectionString();
             settings.ConnectionStrings["AiDb"].ProviderName = selectedProject.Connection.GetProviderName();
 
-            // These AppSettings writes change only the in-memory values for this run; they are not
-            // part of the file saved below.
-            ConfigurationManager.AppSettings["SchemaUser"] = selectedProject.Connection.SchemaUser;
-            ConfigurationManager.AppSettings["AssemblyReferenceFolders"] = selectedProject.DynamicFoldersString;
-            ConfigurationManager.AppSettings["AssemblyReferences"] = selectedProject.DynamicDLLString;
-            ConfigurationManager.AppSettings["ScriptNamespaces"] = selectedProject.ScriptNamespaces;
-            ConfigurationManager.AppSettings["DispatchManagerAppServer"] = selectedProject.Connection.AilNode;
+            // These AppSettings entries must already be in the configuration file too; they are
+            // saved with it below.
+            configurationFile.AppSettings.Settings["SchemaUser"].Value = selectedProject.Connection.SchemaUser;
+            configurationFile.AppSettings.Settings["AssemblyReferenceFolders"].Value = selectedProject.DynamicFoldersString;
+            configurationFile.AppSettings.Settings["AssemblyReferences"].Value = selectedProject.DynamicDLLString;
+            configurationFile.AppSettings.Settings["ScriptNamespaces"].Value = selectedProject.ScriptNamespaces;
+            configurationFile.AppSettings.Settings["DispatchManagerAppServer"].Value = selectedProject.Connection.AilNode;
 
             Properties.Settings.Default.Reload(); //Clear any previously loaded settings
             foreach (var dataSourceConnection in selectedProject.ConnectionStrings)
@@ -235,7 +236,7 @@ namespace RENRITIA.ScriptEditor
                 }
             }
 
-            ScriptingQueueConnectionsSection queueConnections = ScriptingQueueConnections.Config;
+            ScriptingQueueConnectionsSection queueConnections = (ScriptingQueueConnectionsSection)configurationFile.GetSection("Scripting.QueueConnections");
             foreach (var queueConnection in selectedProject.QueueConnections)
             {
                 bool exists = true;
@@ -266,10 +267,14 @@ namespace RENRITIA.ScriptEditor
             }
 
             // Saving writes the file, and the RefreshSection calls force the next reads of these
-            // two sections to come from disk rather than from the old cached copies.
+            // three sections to come from disk rather than from the old cached copies.
             configurationFile.Save();
+            ConfigurationManager.RefreshSection("appSettings");
             ConfigurationManager.RefreshSection("connectionStrings");
             ConfigurationManager.RefreshSection("Scripting.QueueConnections");
+            // Mono's RefreshSection does nothing, so its cached copy of the file is dropped instead.
+            object configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null);
+            configSystem?.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(configSystem, null);
         }
 
         static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)

@@ -1,6 +1,6 @@
-using RENRITIA.Library;
-using RENRITIA.Library.DataAccess.Adapter;
-using RENRITIA.Library.Domain;
+using DM.Library;
+using DM.Library.DataAccess.Adapter;
+using DM.Library.Domain;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -8,8 +8,8 @@ using ActiproSoftware.SyntaxEditor.Addons.CSharp;
 using ActiproSoftware.SyntaxEditor.Addons.DotNet.Dom;
 using ActiproSoftware.SyntaxEditor.Addons.VB;
 using BitFactory.Logging;
-using RENRITIA.Library;
-using RENRITIA.Library.Domain;
+using DM.Library;
+using DM.Library.Domain;
 
 namespace RENRITIA.ScriptEditor
 {

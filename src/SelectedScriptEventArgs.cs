@@ -1,5 +1,4 @@
 using DM.Library.Domain;
-using RENRITIA.ScriptEditor.ComboItems;
 using System;
 
 namespace RENRITIA.ScriptEditor
