@@ -161,6 +161,7 @@ namespace RENRITIA.ScriptEditor
                 // The folder must exist before the editor writes temp files; CreateDirectory does
                 // nothing if it is already there.
                 Directory.CreateDirectory(TempFilePath);
+                ApplySchemaChanges();
                 Application.Run(new FormScriptEditorIDE());
             }
             catch (Exception ex)
