@@ -137,27 +137,5 @@ namespace DM.Library.Tests
             var database = new Database(null, type, "ail");
             Assert.Equal(expected, DbHelper.ParseParameters("SELECT * FROM [#_Schema_User_#].[Package]", database));
         }
-
-        [Fact]
-        public void QueueConnectionsAreSavedAndReadBack()
-        {
-            ScriptingQueueConnectionsSection section = ScriptingQueueConnections.Config;
-            section.Queues.RemoveAll();
-            var queue = new ScriptingQueueConnectionsSection.QueuesElementCollection.QueueElement { Name = "Q1", ClientClass = "C", ServerClass = "S" };
-            queue.Parameters.Add(new ScriptingQueueConnectionsSection.QueuesElementCollection.QueueElement.ParametersElementCollection.ParameterElement { Name = "host", Value = "h1" });
-            section.Queues.Add(queue);
-            section.CurrentConfiguration.Save();
-
-            var read = ScriptingQueueConnections.Config.Queues.Cast<ScriptingQueueConnectionsSection.QueuesElementCollection.QueueElement>().Single();
-            Assert.Equal("Q1|C|S", read.Name + "|" + read.ClientClass + "|" + read.ServerClass);
-            var parameter = read.Parameters.Cast<ScriptingQueueConnectionsSection.QueuesElementCollection.QueueElement.ParametersElementCollection.ParameterElement>().Single();
-            Assert.Equal("host=h1", parameter.Name + "=" + parameter.Value);
-
-            // Re-applying a project clears an existing queue's parameters.
-            section = ScriptingQueueConnections.Config;
-            section.Queues.Cast<ScriptingQueueConnectionsSection.QueuesElementCollection.QueueElement>().Single().Parameters.RemoveAll();
-            section.CurrentConfiguration.Save();
-            Assert.Equal(0, ScriptingQueueConnections.Config.Queues.Cast<ScriptingQueueConnectionsSection.QueuesElementCollection.QueueElement>().Single().Parameters.Count);
-        }
     }
 }

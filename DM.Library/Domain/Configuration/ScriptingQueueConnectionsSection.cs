@@ -16,12 +16,6 @@ namespace DM.Library.Domain.Configuration
     /// </summary>
     public class ScriptingQueueConnectionsSection : ConfigurationSection
     {
-        /// <summary>
-        /// The configuration file the section was read from (Mono's ConfigurationElement lacks
-        /// CurrentConfiguration).
-        /// </summary>
-        public new System.Configuration.Configuration CurrentConfiguration { get; internal set; }
-
         [ConfigurationProperty("queues")]
         public QueuesElementCollection Queues
         {
@@ -145,17 +139,14 @@ namespace DM.Library.Domain.Configuration
     public static class ScriptingQueueConnections
     {
         /// <summary>
-        /// The section as the configuration file holds it now, editable; save it with
-        /// Config.CurrentConfiguration.Save().
+        /// The section as the configuration file holds it now (Mono caches what
+        /// ConfigurationManager.GetSection read first).
         /// </summary>
         public static ScriptingQueueConnectionsSection Config
         {
             get
             {
-                System.Configuration.Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-                var section = (ScriptingQueueConnectionsSection)config.GetSection("Scripting.QueueConnections");
-                section.CurrentConfiguration = config;
-                return section;
+                return (ScriptingQueueConnectionsSection)ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).GetSection("Scripting.QueueConnections");
             }
         }
     }
