@@ -28,6 +28,8 @@ namespace RENRITIA.ScriptEditor
         public static void ShowFeedbackMessage(string message)
         {
             if (_Instance == null) return;
+            // Shown before the IDE, which then covers it where TopMost has no effect (X without a window manager).
+            _Instance.BringToFront();
             _Instance.labelMessage.Text = message;
             _Instance.labelMessage.Refresh();
         }

@@ -147,7 +147,8 @@ namespace RENRITIA.ScriptEditor
             // The form stays disabled and the execute/cancel buttons are reset until the
             // background startup completes.
             SetActiveStatus(false);
-            this.Enabled = false;
+            // Disabled once the window is up: Mono never re-enables input of a form disabled before it is shown.
+            this.BeginInvoke((Action)(() => this.Enabled = false));
 
             // The handler is removed before it is added so that it is never attached twice.
             dotNetBarManager.DockTabClosing -= new DockTabClosingEventHandler(DotNetBarManager_DockTabClosing);

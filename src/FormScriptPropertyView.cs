@@ -139,10 +139,10 @@ namespace RENRITIA.ScriptEditor
                 Script.PackageId = _package.Id;
             }
 
-            // buttonOK has DialogResult OK, so the dialog would close on its own. Resetting the
-            // result to None keeps the dialog open while errors are shown.
-            if (_bHasError)
-                this.DialogResult = DialogResult.None;
+            // buttonOK has no DialogResult of its own (Mono closes a dialog as soon as a button
+            // sets one, before this handler could reset it), so OK is set here only without
+            // errors; None keeps the dialog open while errors are shown.
+            this.DialogResult = _bHasError ? DialogResult.None : DialogResult.OK;
         }
 
         private void comboBoxMessageType_SelectedIndexChanged(object sender, EventArgs e)

@@ -19,17 +19,25 @@ namespace RENRITIA.ScriptEditor
         private void InitializeComponent()
         {
             this.syntaxEditorScript = new ActiproSoftware.SyntaxEditor.SyntaxEditor();
+            this.buttonClose = new Button();
             this.SuspendLayout();
 
             this.syntaxEditorScript.Dock = DockStyle.Fill;
             this.syntaxEditorScript.Document = new ActiproSoftware.SyntaxEditor.Document();
             this.syntaxEditorScript.LineNumberMarginVisible = true;
             this.syntaxEditorScript.Name = "syntaxEditorScript";
+            // Close (also Escape), for hosts that show no title bar.
+            this.buttonClose.Dock = DockStyle.Bottom;
+            this.buttonClose.DialogResult = DialogResult.Cancel;
+            this.buttonClose.Name = "buttonClose";
+            this.buttonClose.Text = "Close";
 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(800, 600);
+            this.CancelButton = this.buttonClose;
             this.Controls.Add(this.syntaxEditorScript);
+            this.Controls.Add(this.buttonClose);
             this.Name = "FormScriptViewer";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "View Script";
@@ -37,5 +45,6 @@ namespace RENRITIA.ScriptEditor
         }
 
         private ActiproSoftware.SyntaxEditor.SyntaxEditor syntaxEditorScript;
+        private Button buttonClose;
     }
 }

@@ -50,6 +50,7 @@ namespace RENRITIA.ScriptEditor
             treeNode3});
             this.treeViewScriptBrowser.SelectedImageIndex = 0;
             this.treeViewScriptBrowser.Size = new System.Drawing.Size(527, 500);
+            this.treeViewScriptBrowser.ShowNodeToolTips = true;
             this.treeViewScriptBrowser.TabIndex = 0;
             this.treeViewScriptBrowser.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.treeViewScriptBrowser_ItemDrag);
             this.treeViewScriptBrowser.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeViewScriptBrowser_NodeMouseDoubleClick);

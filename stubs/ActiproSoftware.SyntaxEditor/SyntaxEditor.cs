@@ -138,14 +138,16 @@ namespace ActiproSoftware.SyntaxEditor
             margin.Invalidate();
         }
 
-        /// <summary>Draws the body's 1-based line numbers level with the lines, from the first line's position.</summary>
+        /// <summary>Draws the body's 1-based line numbers level with its lines.</summary>
         private void PaintMargin(Graphics g)
         {
             int height = EditorFont.Height;
-            int top = box.GetPositionFromCharIndex(0).Y;
-            for (int line = Math.Max(0, -top / height); line < lineCount && top + line * height < margin.Height; line++)
+            // Pixels scrolled: the first character sits at y = 1 unscrolled; Mono reports the offset with the opposite sign.
+            int scrolled = Math.Abs(box.GetPositionFromCharIndex(0).Y - 1);
+            g.SetClip(new Rectangle(0, 0, margin.Width, margin.Height - SystemInformation.HorizontalScrollBarHeight));
+            for (int line = scrolled / height; line < lineCount && 1 + line * height - scrolled < margin.Height; line++)
             {
-                var bounds = new Rectangle(0, top + line * height, margin.Width - 4, height);
+                var bounds = new Rectangle(0, 1 + line * height - scrolled, margin.Width - 4, height);
                 TextRenderer.DrawText(g, (line + 1).ToString(), EditorFont, bounds, SystemColors.GrayText, TextFormatFlags.Right);
             }
         }
