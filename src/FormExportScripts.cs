@@ -55,6 +55,8 @@ namespace RENRITIA.ScriptEditor
             checkedListBoxScripts.Items.Clear();
             foreach (DispatchMessageType script in scripts)
                 checkedListBoxScripts.Items.Add(script, true);
+            // Mono can leave the refilled list painted with stale check boxes otherwise.
+            checkedListBoxScripts.Invalidate();
         }
 
         private void buttonExport_Click(object sender, EventArgs e)

@@ -454,6 +454,9 @@ namespace RENRITIA.ScriptEditor
                     e.RemoveDockTab = false;
                     return;
                 }   
+                // Discarded (unsaved) edits live on in the script object: give it back its text.
+                if (scriptEditCtl.Model.IsDirty)
+                    scriptEditCtl.Model.CurrentMessageType.Script = scriptEditCtl.Model.OriginalScript;
             }
             e.RemoveDockTab = true;
             DispatchMessageType msgType = e.DockContainerItem.Control.Tag as DispatchMessageType;

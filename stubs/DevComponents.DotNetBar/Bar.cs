@@ -99,13 +99,13 @@ namespace DevComponents.DotNetBar
         public DockContainerItem SelectedDockContainerItem
         {
             get { return Items.OfType<DockContainerItem>().FirstOrDefault(i => tabs != null && i.Page == tabs.SelectedTab); }
-            set { if (tabs != null && value != null && tabs.TabPages.Contains(value.Page)) tabs.SelectedTab = value.Page; }
+            set { if (tabs != null && value != null && tabs.TabPages.Contains(value.Page)) KeepFocus(() => tabs.SelectedTab = value.Page); }
         }
 
         public int SelectedDockTab
         {
             get { return tabs?.SelectedIndex ?? -1; }
-            set { if (tabs != null && value >= 0 && value < tabs.TabCount) tabs.SelectedIndex = value; }
+            set { if (tabs != null && value >= 0 && value < tabs.TabCount) KeepFocus(() => tabs.SelectedIndex = value); }
         }
 
         public void RecalcLayout()
@@ -141,9 +141,12 @@ namespace DevComponents.DotNetBar
                 if (!pages.SequenceEqual(tabs.TabPages.Cast<TabPage>()))
                 {
                     TabPage selected = tabs.SelectedTab;
-                    tabs.TabPages.Clear();
-                    tabs.TabPages.AddRange(pages);
-                    if (selected != null && pages.Contains(selected)) tabs.SelectedTab = selected;
+                    KeepFocus(() =>
+                    {
+                        tabs.TabPages.Clear();
+                        tabs.TabPages.AddRange(pages);
+                        if (selected != null && pages.Contains(selected)) tabs.SelectedTab = selected;
+                    });
                 }
                 UpdateCloseButton();
                 return;
@@ -167,6 +170,8 @@ namespace DevComponents.DotNetBar
             tabs.SelectedIndexChanged += (s, e) => UpdateCloseButton();
             tabs.MouseUp += (s, e) =>
             {
+                // A tab picked with the mouse activates its document: the focus moves into it.
+                if (e.Button == MouseButtons.Left) ActivateSelected();
                 if (e.Button != MouseButtons.Middle) return;
                 for (int i = 0; i < tabs.TabCount; i++)
                 {
@@ -220,7 +225,27 @@ namespace DevComponents.DotNetBar
             if (e.Cancel || !e.RemoveDockTab) return;
             bool focused = item.Page.ContainsFocus;
             Items.Remove(item);
-            if (focused && Parent != null) tabs.Focus();
+            // The document shown next becomes the active one, as when its tab is picked.
+            if (Parent != null && !ActivateSelected() && focused) tabs.Focus();
+        }
+
+        /// <summary>
+        /// Mono's TabControl takes the focus whenever its selected tab changes; a change made by code
+        /// leaves it where it was (e.g. in the tree that opened a document).
+        /// </summary>
+        private void KeepFocus(Action change)
+        {
+            Control focused = FindForm();
+            while ((focused as ContainerControl)?.ActiveControl != null) focused = ((ContainerControl)focused).ActiveControl;
+            change();
+            // (Not into a closed document's page, which has left the form.)
+            if (focused != null && tabs.Focused && focused.FindForm() != null) focused.Focus();
+        }
+
+        /// <summary>Moves the focus into the selected document; false when there is none.</summary>
+        private bool ActivateSelected()
+        {
+            return tabs.SelectedTab != null && tabs.SelectedTab.SelectNextControl(null, true, true, true, false);
         }
     }
 }

@@ -165,7 +165,9 @@ namespace DM.ScriptEditor.Tests
         public void Dispose()
         {
             _timer.Stop();
-            if (Form != null) Form.Dispose();
+            // The dialogs go first: finalized later, Mono would lay out their disposed owner.
+            foreach (Form dialog in _seen.Concat(Form?.OwnedForms ?? new Form[0]).ToList()) dialog.Dispose();
+            Form?.Dispose();
             Assert.DoesNotContain(Messages, m => m.StartsWith("Unexpected: "));
         }
     }
