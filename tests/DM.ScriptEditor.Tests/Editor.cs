@@ -168,6 +168,10 @@ namespace DM.ScriptEditor.Tests
             // The dialogs go first: finalized later, Mono would lay out their disposed owner.
             foreach (Form dialog in _seen.Concat(Form?.OwnedForms ?? new Form[0]).ToList()) dialog.Dispose();
             Form?.Dispose();
+            // Undisposed fonts are finalized now, while no window is drawing: libgdiplus frees
+            // them through fontconfig, which a finalizer racing a paint can corrupt.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             Assert.DoesNotContain(Messages, m => m.StartsWith("Unexpected: "));
         }
     }
