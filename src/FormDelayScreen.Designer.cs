@@ -34,7 +34,7 @@ namespace RENRITIA.ScriptEditor
             this.labelTitle.Dock = DockStyle.Top;
             this.labelTitle.Font = new Font("Microsoft Sans Serif", 14F, FontStyle.Bold);
             this.labelTitle.Size = new Size(368, 36);
-            this.labelTitle.Text = "AiL Editor";
+            this.labelTitle.Text = "Script Editor";
 
             this.labelMessage.Dock = DockStyle.Fill;
             this.labelMessage.Name = "labelMessage";
@@ -49,7 +49,7 @@ namespace RENRITIA.ScriptEditor
             this.Name = "FormDelayScreen";
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "AiL Editor";
+            this.Text = "Script Editor";
             this.TopMost = true;
             this.panelFrame.ResumeLayout(false);
             this.ResumeLayout(false);
