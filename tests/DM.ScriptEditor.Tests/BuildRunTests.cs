@@ -29,14 +29,14 @@ namespace DM.ScriptEditor.Tests
                 ed.Start();
                 LabelItem state = ed.Field<LabelItem>("toolStripLabelState");
 
-                Open(ed, "Draft").syntaxEditorScript.Text = "ctx.Log(\"b\");";
+                ed.Open("Draft").syntaxEditorScript.Text = "ctx.Log(\"b\");";
                 Assert.Equal("Draft*", Tab(ed));
                 ed.Run("toolStripButtonSave_Click");
                 Assert.Equal("Draft", Tab(ed));
                 DispatchMessageType draft = DispatchMessageTypeAdapter.Get("Draft");
                 Assert.Equal("1 ctx.Log(\"b\");", draft.Version + " " + draft.Script);
 
-                ScriptEditorControl doc = Open(ed, "Live");
+                ScriptEditorControl doc = ed.Open("Live");
                 Assert.Equal("Production", state.Text);
                 doc.syntaxEditorScript.Text = "ctx.Log(\"v2\")";
                 ed.AnswerMessage("No");
@@ -64,14 +64,14 @@ namespace DM.ScriptEditor.Tests
                 Editor.AddScript("Broken", MessageTypeEnum.Event, "ctx.Log(\"a\")", VB);
                 Editor.AddScript("Other", MessageTypeEnum.Task, "ctx.Log(\"x\");");
                 ed.Start();
-                Open(ed, "Broken").syntaxEditorScript.Text = "ctx.Log(\"a\")\r\nDim b As Integer = 1\r\nctx.Log(missing)";
+                ed.Open("Broken").syntaxEditorScript.Text = "ctx.Log(\"a\")\r\nDim b As Integer = 1\r\nctx.Log(missing)";
                 ed.Run("toolStripButtonCompile_Click");
 
                 ListViewItem row = Assert.Single(Errors(ed));
                 Assert.Contains("missing", row.Text);
                 Assert.Equal(new[] { "BC30451", "Broken", "3", "9" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(s => s.Text));
 
-                Open(ed, "Other");
+                ed.Open("Other");
                 TabPage errorList = ed.Field<TabPage>("tabPageMessages");
                 ((TabControl)errorList.Parent).SelectedTab = errorList;
                 row.Selected = true;
@@ -114,7 +114,7 @@ namespace DM.ScriptEditor.Tests
             {
                 Editor.AddScript("OnOrder", MessageTypeEnum.Event, "ctx.Log(ctx.Message.Name + \" \" + ctx.Data);");
                 ed.Start();
-                Open(ed, "OnOrder");
+                ed.Open("OnOrder");
                 ed.Answer(f =>
                 {
                     // Shown by the thread that runs the script.
@@ -135,7 +135,7 @@ namespace DM.ScriptEditor.Tests
             {
                 Editor.AddScript("Price", MessageTypeEnum.Endpoint, "return new { Sum = int.Parse(ctx.Data) * 2 };");
                 ed.Start();
-                Open(ed, "Price");
+                ed.Open("Price");
                 ed.Answer(f => { Editor.All(f).OfType<TextBox>().Single().Text = "5"; return Editor.Click(f, "OK"); });
                 ed.Run("toolStripButtonDebugParameters_Click");
                 ed.Answer(f => { Editor.All(f).OfType<TextBox>().Single().Text = "7"; return Editor.Click(f, "Cancel"); });
@@ -152,7 +152,7 @@ namespace DM.ScriptEditor.Tests
             {
                 DispatchMessageType type = Editor.AddScript("PriceVB", MessageTypeEnum.Endpoint, "Return 1", VB);
                 ed.Start();
-                Open(ed, "PriceVB").syntaxEditorScript.Text = "Return 2";
+                ed.Open("PriceVB").syntaxEditorScript.Text = "Return 2";
                 string shown = null;
                 ed.Answer(f => { shown = Editor.All(f).OfType<SyntaxEditor>().Single().Document.Text; return Editor.Click(f, "Close"); });
                 ed.Run("buttonItemViewScript_Click");
@@ -172,7 +172,7 @@ namespace DM.ScriptEditor.Tests
                 long id = Editor.AddScript("Live", MessageTypeEnum.Task, "ctx.Log(\"v1\");", publish: true).Id;
                 DispatchMessageTypeAdapter.SaveNewScriptVersion(new DispatchMessageScript { DispatchMessageTypeId = id, Version = 2, Script = "ctx.Log(\"v2\");", CreateTime = DateTime.UtcNow });
                 ed.Start();
-                Open(ed, "Live");
+                ed.Open("Live");
                 ed.Run("toolStripButtonShowHistory_Click");
 
                 ScriptHistoryControl history = Editor.All(ed.Form).OfType<ScriptHistoryControl>().Single();
@@ -193,7 +193,7 @@ namespace DM.ScriptEditor.Tests
             {
                 Editor.AddScript("Slow", MessageTypeEnum.Task, "for (int i = 0; i < 600; i++)\r\n{\r\n    ctx.Log(\"tick\");\r\n    System.Threading.Thread.Sleep(100);\r\n}");
                 ed.Start();
-                Open(ed, "Slow");
+                ed.Open("Slow");
                 ButtonItem execute = ed.Field<ButtonItem>("buttonItemExecuteScript"), cancel = ed.Field<ButtonItem>("buttonItemCancelScript");
                 ed.Run("toolStripButtonExecute_Click");
                 Thread worker = ed.Form.Model.ActiveThread;
@@ -216,10 +216,10 @@ namespace DM.ScriptEditor.Tests
                 Editor.AddScript("Nightly", MessageTypeEnum.Task, "ctx.Log(\"task\")", VB);
                 Editor.AddScript("Throws", MessageTypeEnum.TaskModule, "public class M\r\n{\r\n    public void Execute(ScriptContext ctx) { throw new InvalidOperationException(\"boom\"); }\r\n}");
                 ed.Start();
-                Open(ed, "Nightly");
+                ed.Open("Nightly");
                 Execute(ed);
                 Assert.Equal(new[] { "Task Start", "Info-task", "Task End" }, Output(ed).Skip(2).Take(3));
-                Open(ed, "Throws");
+                ed.Open("Throws");
                 Execute(ed);
                 string[] lines = Output(ed);
                 Assert.Equal(new[] { "Task Start", "boom", "Task End" }, new[] { lines[2], lines[3], lines[lines.Length - 2] });
@@ -239,30 +239,23 @@ namespace DM.ScriptEditor.Tests
                 ed.Start();
 
                 // Past the body: the last body line; in the header (a reference that is missing): the first.
-                Open(ed, "Braces");
+                ed.Open("Braces");
                 ed.AnswerMessage("OK");
                 Execute(ed);
                 Assert.Equal(new[] { "Cannot run script... compile errors exist" }, ed.Messages);
                 Assert.All(Errors(ed), r => Assert.Equal("3", r.SubItems[3].Text));
-                Open(ed, "NoRef");
+                ed.Open("NoRef");
                 ed.Run("toolStripButtonCompile_Click");
                 Assert.All(Errors(ed), r => Assert.Equal("1", r.SubItems[3].Text));
                 Assert.Contains(Errors(ed), r => r.Text.Contains("NoSuchLibrary"));
 
                 // A warning is listed with the warning icon, and the script still runs.
-                Open(ed, "Warns");
+                ed.Open("Warns");
                 Execute(ed);
                 ListViewItem warning = Assert.Single(Errors(ed));
                 Assert.Equal("1 1", warning.ImageIndex + " " + warning.SubItems[3].Text);
                 Assert.Contains("Info-ran", Output(ed));
             }
-        }
-
-        private static ScriptEditorControl Open(Editor ed, string name)
-        {
-            ComboBoxItem scripts = ed.Field<ComboBoxItem>("cmbScriptList");
-            scripts.SelectedItem = scripts.Items.Cast<DispatchMessageType>().Single(s => s.Name == name);
-            return ed.Form.Model.SelectedDocument;
         }
 
         private static void Execute(Editor ed)

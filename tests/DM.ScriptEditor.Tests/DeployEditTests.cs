@@ -29,7 +29,7 @@ namespace DM.ScriptEditor.Tests
                 Editor.AddScript("Sum", MessageTypeEnum.Endpoint, "return 1;");
                 Editor.AddScript("Broken", Event, "ctx.Log(\"b\");");
                 ed.Start();
-                Open(ed, "Sum");
+                ed.Open("Sum");
                 ed.Answer(f => Editor.Click(f, "Cancel"));
                 ed.Run("toolStripButtonMakeProduction_Click");
                 Assert.Empty(DispatchMessageTypeAdapter.GetRunningScripts());
@@ -46,7 +46,7 @@ namespace DM.ScriptEditor.Tests
                 Assert.Equal("Production", ed.Field<LabelItem>("toolStripLabelState").Text);
 
                 // The editor's text is compiled: an unsaved mistake is enough to refuse.
-                Open(ed, "Broken").syntaxEditorScript.Text = "ctx.Nothing();";
+                ed.Open("Broken").syntaxEditorScript.Text = "ctx.Nothing();";
                 var shown = new List<string>();
                 ed.Answer(f =>
                 {
@@ -70,7 +70,7 @@ namespace DM.ScriptEditor.Tests
                 string recovery = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Recovery", "Live.code");
                 if (File.Exists(recovery)) File.Delete(recovery);
                 ed.Start();
-                Open(ed, "Live");
+                ed.Open("Live");
 
                 string shown = null;
                 ed.Answer(f =>
@@ -98,7 +98,7 @@ namespace DM.ScriptEditor.Tests
             {
                 Editor.AddScript("Draft", Event, "ctx.Log(\"a\");");
                 ed.Start();
-                Open(ed, "Draft");
+                ed.Open("Draft");
                 ed.AnswerMessage("OK");
                 ed.Run("toolStripButtonRevert_Click");
                 Assert.Equal(new[] { "Script has no active or running production script.  Nothing to revert." }, ed.Messages);
@@ -194,7 +194,7 @@ namespace DM.ScriptEditor.Tests
                 Editor.AddScript("A", Event, "ctx.Log(ctx.Data);\nctx.Log(\"x\");");
                 Editor.AddScript("B", Event, "ctx.Log(ctx.Data);");
                 ed.Start();
-                ScriptEditorControl a = Open(ed, "A");
+                ScriptEditorControl a = ed.Open("A");
                 ed.Run("buttonItemFind_Click");
                 FindReplaceForm find = Application.OpenForms.OfType<FindReplaceForm>().Single();
                 TextBox[] boxes = Editor.All(find).OfType<TextBox>().ToArray();
@@ -203,12 +203,12 @@ namespace DM.ScriptEditor.Tests
                 Editor.Click(find, "Replace All");
                 Assert.Equal("ctx.Log(ctx.User);\nctx.Log(\"x\");", a.syntaxEditorScript.Text);
 
-                ScriptEditorControl b = Open(ed, "B");
+                ScriptEditorControl b = ed.Open("B");
                 Editor.Click(find, "Replace All");
                 Assert.Equal("ctx.Log(ctx.User);", b.syntaxEditorScript.Text);
                 find.Close();
 
-                Open(ed, "A");
+                ed.Open("A");
                 ed.Answer(f =>
                 {
                     TextBox line = Editor.All(f).OfType<TextBox>().Single();
@@ -236,7 +236,7 @@ namespace DM.ScriptEditor.Tests
                 string[] names = { "A", "B", "C" };
                 foreach (string n in names) Editor.AddScript(n, Event, "ctx.Log(\"" + n + "\");");
                 ed.Start();
-                foreach (string n in names) Open(ed, n).syntaxEditorScript.Text = "ctx.Log(\"" + n + "2\");";
+                foreach (string n in names) ed.Open(n).syntaxEditorScript.Text = "ctx.Log(\"" + n + "2\");";
 
                 Assert.Equal("C", CloseTab(ed, "Cancel - Keep Window Open"));
                 Assert.Contains("C*", ed.Form.Model.ActiveDocuments.Values.Select(d => d.Text));
@@ -249,13 +249,6 @@ namespace DM.ScriptEditor.Tests
                 Assert.Equal("ctx.Log(\"" + dropped + "\");", ed.Form.Model.DevelopmentScripts.Single(s => s.Name == dropped).Script);
                 Assert.Empty(ed.Messages);
             }
-        }
-
-        private static ScriptEditorControl Open(Editor ed, string name)
-        {
-            ComboBoxItem scripts = ed.Field<ComboBoxItem>("cmbScriptList");
-            scripts.SelectedItem = scripts.Items.Cast<DispatchMessageType>().Single(s => s.Name == name);
-            return ed.Form.Model.SelectedDocument;
         }
 
         private static IEnumerable<string> Nodes(Control root, bool checks = false)

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevComponents.DotNetBar;
 using DM.Library.DataAccess;
 using DM.Library.DataAccess.Adapter;
 using DM.Library.Domain;
@@ -159,7 +160,21 @@ namespace DM.ScriptEditor.Tests
 
         public T Field<T>(string name)
         {
-            return (T)typeof(FormScriptEditorIDE).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+            return Field<T>(Form, name);
+        }
+
+        /// <summary>A private field of a form or control, such as a designer's control.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>Opens the script by choosing it in the script combo, as the user does.</summary>
+        public ScriptEditorControl Open(string name)
+        {
+            ComboBoxItem scripts = Field<ComboBoxItem>("cmbScriptList");
+            scripts.SelectedItem = scripts.Items.Cast<DispatchMessageType>().Single(s => s.Name == name);
+            return Form.Model.SelectedDocument;
         }
 
         public void Dispose()

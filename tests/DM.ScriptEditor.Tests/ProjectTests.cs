@@ -27,8 +27,8 @@ namespace DM.ScriptEditor.Tests
                 string[] bad = null, good = null;
                 ed.Answer(f =>
                 {
-                    bad = Field<ListBox>(f, "listBoxBad").Items.Cast<string>().ToArray();
-                    good = Field<ListBox>(f, "listBoxGood").Items.Cast<string>().ToArray();
+                    bad = Editor.Field<ListBox>(f, "listBoxBad").Items.Cast<string>().ToArray();
+                    good = Editor.Field<ListBox>(f, "listBoxGood").Items.Cast<string>().ToArray();
                     return Editor.Click(f, "OK");
                 });
                 ed.Start();
@@ -49,46 +49,46 @@ namespace DM.ScriptEditor.Tests
                 {
                     ed.Answer(f =>
                     {
-                        Field<Button>(f, "buttonAddProject").PerformClick();
-                        Field<TextBox>(f, "textBoxName").Text = "";
+                        Editor.Field<Button>(f, "buttonAddProject").PerformClick();
+                        Editor.Field<TextBox>(f, "textBoxName").Text = "";
                         return Later(f, () => Handler(f, "textBoxField_Leave"));
                     });
                     ed.AnswerMessage("OK");
                     ed.Answer(f =>
                     {
-                        Assert.Equal("New Project", Field<TextBox>(f, "textBoxName").Text);
-                        Field<TextBox>(f, "textBoxName").Text = "Orders";
-                        Field<TextBox>(f, "textBoxDLLs").Text = "System.Xml";
-                        return Later(f, Field<Button>(f, "buttonServerConnection").PerformClick);
+                        Assert.Equal("New Project", Editor.Field<TextBox>(f, "textBoxName").Text);
+                        Editor.Field<TextBox>(f, "textBoxName").Text = "Orders";
+                        Editor.Field<TextBox>(f, "textBoxDLLs").Text = "System.Xml";
+                        return Later(f, Editor.Field<Button>(f, "buttonServerConnection").PerformClick);
                     });
                     // Test Connection on a missing database file, then on the project's own one.
                     ed.Answer(f =>
                     {
-                        Field<ComboBox>(f, "cmbConnectionType").SelectedItem = DbHelper.DatabaseConnectionTypeEnum.SqlServerCompact;
-                        Field<TextBox>(f, "tbSchemaUser").Text = "dbo";
-                        Field<TextBox>(f, "tbAilConnectionString").Text = db + ".missing";
-                        return Later(f, Field<Button>(f, "btnTestConnection").PerformClick);
+                        Editor.Field<ComboBox>(f, "cmbConnectionType").SelectedItem = DbHelper.DatabaseConnectionTypeEnum.SqlServerCompact;
+                        Editor.Field<TextBox>(f, "tbSchemaUser").Text = "dbo";
+                        Editor.Field<TextBox>(f, "tbAilConnectionString").Text = db + ".missing";
+                        return Later(f, Editor.Field<Button>(f, "btnTestConnection").PerformClick);
                     });
                     ed.AnswerMessage("OK");
                     ed.Answer(f =>
                     {
-                        Field<TextBox>(f, "tbAilConnectionString").Text = db;
-                        return Later(f, Field<Button>(f, "btnTestConnection").PerformClick);
+                        Editor.Field<TextBox>(f, "tbAilConnectionString").Text = db;
+                        return Later(f, Editor.Field<Button>(f, "btnTestConnection").PerformClick);
                     });
                     ed.AnswerMessage("OK");
                     ed.Answer(f => Editor.Click(f, "Save"));
-                    ed.Answer(f => Later(f, Field<Button>(f, "buttonAddDataSource").PerformClick));
+                    ed.Answer(f => Later(f, Editor.Field<Button>(f, "buttonAddDataSource").PerformClick));
                     ed.Answer(f =>
                     {
-                        Field<TextBox>(f, "textBoxName").Text = "Reports";
-                        Field<TextBox>(f, "textBoxConnectionString").Text = "Data Source=reports.sdf";
-                        Field<ComboBox>(f, "comboBoxProvider").Text = "System.Data.SqlServerCe.4.0";
+                        Editor.Field<TextBox>(f, "textBoxName").Text = "Reports";
+                        Editor.Field<TextBox>(f, "textBoxConnectionString").Text = "Data Source=reports.sdf";
+                        Editor.Field<ComboBox>(f, "comboBoxProvider").Text = "System.Data.SqlServerCe.4.0";
                         return Editor.Click(f, "OK");
                     });
-                    ed.Answer(f => Later(f, Field<Button>(f, "buttonAddQueue").PerformClick));
+                    ed.Answer(f => Later(f, Editor.Field<Button>(f, "buttonAddQueue").PerformClick));
                     ed.Answer(f =>
                     {
-                        Field<TextBox>(f, "textBoxAliasName").Text = "Inbox";
+                        Editor.Field<TextBox>(f, "textBoxAliasName").Text = "Inbox";
                         return Editor.Click(f, "Save");
                     });
                     ed.Answer(f => Editor.Click(f, "Select"));
@@ -136,8 +136,8 @@ namespace DM.ScriptEditor.Tests
                 {
                     ed.Answer(f =>
                     {
-                        Assert.Equal("Test Project", Field<ListBox>(f, "listBoxProjects").Text);
-                        Field<ListBox>(f, "listBoxProjects").SelectedIndex = 1;
+                        Assert.Equal("Test Project", Editor.Field<ListBox>(f, "listBoxProjects").Text);
+                        Editor.Field<ListBox>(f, "listBoxProjects").SelectedIndex = 1;
                         return Editor.Click(f, "Select");
                     });
                     ed.Run("buttonItemCurrentSettings_Click");
@@ -166,26 +166,21 @@ namespace DM.ScriptEditor.Tests
             using (var form = new FormServerEdit(connection))
             {
                 form.Show();
-                ListView templates = Field<ListView>(form, "listViewConnectionStringTemplates");
+                ListView templates = Editor.Field<ListView>(form, "listViewConnectionStringTemplates");
                 var types = new List<object>();
                 foreach (ListViewItem item in templates.Items)
                 {
                     templates.SelectedItems.Clear();
                     item.Selected = true;
                     Handler(form, "pictureBoxCopyConnectionString_Click");
-                    Assert.Equal(item.SubItems[1].Text, Field<TextBox>(form, "tbAilConnectionString").Text);
-                    types.Add(Field<ComboBox>(form, "cmbConnectionType").SelectedItem);
+                    Assert.Equal(item.SubItems[1].Text, Editor.Field<TextBox>(form, "tbAilConnectionString").Text);
+                    types.Add(Editor.Field<ComboBox>(form, "cmbConnectionType").SelectedItem);
                 }
                 Assert.Equal(new object[] { DbHelper.DatabaseConnectionTypeEnum.SqlServerCompact, DbHelper.DatabaseConnectionTypeEnum.SqlServer,
                     DbHelper.DatabaseConnectionTypeEnum.SqlServer, DbHelper.DatabaseConnectionTypeEnum.Oracle }, types);
                 form.Close();
                 Assert.Equal(DbHelper.DatabaseConnectionTypeEnum.Oracle, connection.ConnectionType);
             }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         private static void Handler(object owner, string name)

@@ -28,16 +28,16 @@ namespace DM.ScriptEditor.Tests
                 {
                     TypeIn(f, "tbScriptName", "Shipping");
                     TypeIn(f, "tbDescription", "ships");
-                    Get<ComboBox>(f, "comboBoxMessageType").SelectedItem = "Task";
+                    Editor.Field<ComboBox>(f, "comboBoxMessageType").SelectedItem = "Task";
                     f.BeginInvoke((Action)(() =>
                     {
-                        Get<Button>(f, "btnAddButton").PerformClick();   // "Temp", then removed by "-"
-                        Get<Button>(f, "btnDelButton").PerformClick();
-                        Get<Button>(f, "btnAddButton").PerformClick();   // "Shipping"
-                        Get<Button>(f, "buttonEditSchedule").PerformClick();
-                        Get<RadioButton>(f, "rbExecuteAt").Checked = true;
-                        Get<DateTimePicker>(f, "dtPickerTimeOfDay").Value = DateTime.Today.AddHours(14.5);
-                        Get<Button>(f, "buttonHide").PerformClick();
+                        Editor.Field<Button>(f, "btnAddButton").PerformClick();   // "Temp", then removed by "-"
+                        Editor.Field<Button>(f, "btnDelButton").PerformClick();
+                        Editor.Field<Button>(f, "btnAddButton").PerformClick();   // "Shipping"
+                        Editor.Field<Button>(f, "buttonEditSchedule").PerformClick();
+                        Editor.Field<RadioButton>(f, "rbExecuteAt").Checked = true;
+                        Editor.Field<DateTimePicker>(f, "dtPickerTimeOfDay").Value = DateTime.Today.AddHours(14.5);
+                        Editor.Field<Button>(f, "buttonHide").PerformClick();
                         Ok(f);
                     }));
                     return true;
@@ -225,12 +225,12 @@ namespace DM.ScriptEditor.Tests
                 {
                     ed.Answer(f =>
                     {
-                        var provider = Get<ErrorProvider>(f, "errorProviderManager");
+                        var provider = Editor.Field<ErrorProvider>(f, "errorProviderManager");
                         provider.Clear();
                         TypeIn(f, "tbScriptName", entry[0]);
                         TypeIn(f, "tbDescription", entry[1]);
                         Ok(f);
-                        errors.Add(provider.GetError(Get<TextBox>(f, "tbScriptName")) + "|" + provider.GetError(Get<TextBox>(f, "tbDescription")));
+                        errors.Add(provider.GetError(Editor.Field<TextBox>(f, "tbScriptName")) + "|" + provider.GetError(Editor.Field<TextBox>(f, "tbDescription")));
                         return false;
                     });
                 }
@@ -242,11 +242,6 @@ namespace DM.ScriptEditor.Tests
                 Assert.Equal(new[] { "|Field is required", invalid, invalid, invalid, "Script name already defined.|" }, errors);
                 Assert.Equal("Shipping", script.Name);
             }
-        }
-
-        private static T Get<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         private static void Raise(Control control, string method, EventArgs e)
@@ -272,7 +267,7 @@ namespace DM.ScriptEditor.Tests
         /// <summary>Types into a field of the dialog: focused first, so leaving it validates the binding as for a user.</summary>
         private static void TypeIn(Form f, string field, string text)
         {
-            TextBox box = Get<TextBox>(f, field);
+            TextBox box = Editor.Field<TextBox>(f, field);
             box.Focus();
             box.Text = text;
         }
@@ -280,7 +275,7 @@ namespace DM.ScriptEditor.Tests
         /// <summary>Clicks OK as the mouse does: the button takes the focus first.</summary>
         private static bool Ok(Form f)
         {
-            Get<Button>(f, "buttonOK").Focus();
+            Editor.Field<Button>(f, "buttonOK").Focus();
             return Editor.Click(f, "OK");
         }
 
@@ -288,7 +283,7 @@ namespace DM.ScriptEditor.Tests
         {
             return f =>
             {
-                TextBox box = Get<TextBox>(f, "textBoxText");
+                TextBox box = Editor.Field<TextBox>(f, "textBoxText");
                 box.Text = name;
                 Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
                 return true;
@@ -301,7 +296,7 @@ namespace DM.ScriptEditor.Tests
             {
                 TypeIn(f, "tbScriptName", name);
                 TypeIn(f, "tbDescription", name);
-                Get<CheckBox>(f, "checkBoxUpdateService").Checked = updateService;
+                Editor.Field<CheckBox>(f, "checkBoxUpdateService").Checked = updateService;
                 return Ok(f);
             };
         }
