@@ -45,10 +45,19 @@ namespace RENRITIA.ScriptEditor
 			{
                 labelImportFileName.Text = openFileDialog.FileName;
 
-				string jsonText = File.ReadAllText(openFileDialog.FileName);
-				this.Cfg = JsonConvert.DeserializeObject<ExportFileConfiguration>(jsonText);
+				try
+				{
+					string jsonText = File.ReadAllText(openFileDialog.FileName);
+					this.Cfg = JsonConvert.DeserializeObject<ExportFileConfiguration>(jsonText);
 
-				this.DisplayImportConfiguration();
+					this.DisplayImportConfiguration();
+				}
+				catch (Exception ex)
+				{
+					// A file that is no export, or lacks its lists, is reported like a failed import.
+					ConfigLogger.Instance.LogCritical(LogCategory, ex);
+					MessageBox.Show(ex.Message, "Import Error");
+				}
 			}
 		}
 

@@ -49,9 +49,9 @@ namespace RENRITIA.ScriptEditor
             }
             else
             {
-                // Edits go to a copy of the parameter list, so QueueConfig.Parameters stays
+                // Edits go to copies of the parameters, so QueueConfig.Parameters stays
                 // untouched until Save.
-                this.Model.ParameterList = this.Model.QueueConfig.Parameters.ToArray().ToList();
+                this.Model.ParameterList = this.Model.QueueConfig.Parameters.Select(p => new QueueConnectionParameter { Name = p.Name, Value = p.Value }).ToList();
                 this.textBoxAliasName.Text = this.Model.QueueConfig.Name;
                 this.textBoxClientClassLibrary.Text = this.Model.QueueConfig.ClientClass;
                 this.textBoxServerClassLibrary.Text = this.Model.QueueConfig.ServerClass;

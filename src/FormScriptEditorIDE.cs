@@ -459,7 +459,7 @@ namespace RENRITIA.ScriptEditor
                     scriptEditCtl.Model.CurrentMessageType.Script = scriptEditCtl.Model.OriginalScript;
             }
             e.RemoveDockTab = true;
-            DispatchMessageType msgType = e.DockContainerItem.Control.Tag as DispatchMessageType;
+            DispatchMessageType msgType = e.DockContainerItem.Tag as DispatchMessageType;
             if (msgType != null)
             {
                 if (this.Model.ActiveDocuments.ContainsKey(msgType))
@@ -480,10 +480,14 @@ namespace RENRITIA.ScriptEditor
             var dr = form.ShowDialog();
             switch (dr)
             {
-                // Save runs the normal save path for the current script. It returns true even if
-                // that save creates a new version or is declined.
+                // Save runs the normal save path for the closing tab's script, then the current
+                // script is restored. It returns true even if that save creates a new version or
+                // is declined.
                 case DialogResult.OK:    // Save
+                    DispatchMessageType current = this.Model.CurrentMessageType;
+                    this.Model.CurrentMessageType = dispatchMessageType;
                     this.toolStripButtonSave_Click(this, new EventArgs());
+                    this.Model.CurrentMessageType = current;
                     return true;
 
                 case DialogResult.Ignore: // Continue
@@ -521,7 +525,7 @@ namespace RENRITIA.ScriptEditor
                 {
                     ScriptDefinition scriptDefinition = ScriptDefinition.GetEndpointScript(msgType);
                     string comment = scriptDefinition.Language == ScriptLanguageEnum.CSharp ? "//" : "'";
-                    string templatePath = scriptDefinition.Language == ScriptLanguageEnum.CSharp ? "TemplateEndpoint.txt" : "TemplateEendpointVB.txt";
+                    string templatePath = scriptDefinition.Language == ScriptLanguageEnum.CSharp ? "TemplateEndpoint.txt" : "TemplateEndpointVB.txt";
                     if (File.Exists(templatePath))
                     {
                         msgType.Script = File.ReadAllText(templatePath);
@@ -674,6 +678,8 @@ namespace RENRITIA.ScriptEditor
         }
         private void toolStripButtonSave_Click(object sender, EventArgs e)
         {
+            // With no open editor for the current script there is nothing to save.
+            if (this.Model.SelectedDocument == null) return;
             // If current version is published, then need to create a new script version before updating
             if (this.Model.CurrentMessageType.IsActive == 1)
             {
@@ -690,8 +696,8 @@ namespace RENRITIA.ScriptEditor
                     try
                     {
                         // The in-memory type is updated only after the database call succeeds. If
-                        // it fails, the type keeps its old version and active state, but the
-                        // document is still marked saved below.
+                        // it fails, the type keeps its old version and active state, and the
+                        // document stays unsaved.
                         this.Model.CurrentMessageType.DispatchMessageScriptId = DispatchMessageTypeAdapter.SaveNewScriptVersion(scriptVersion);
                         this.Model.CurrentMessageType.Version = scriptVersion.Version;
                         this.Model.CurrentMessageType.IsActive = scriptVersion.IsActive;
@@ -700,6 +706,7 @@ namespace RENRITIA.ScriptEditor
                     catch (Exception ex)
                     {
                         MessageBox.Show(ex.Message, "Failed to create new script version", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                 }
                 else
@@ -954,10 +961,9 @@ namespace RENRITIA.ScriptEditor
             }
 
             // The stored line is already body-relative and 1-based, so subtracting one gives the
-            // editor's 0-based line. A result of 0 (the first line) is not selected, because the
-            // test below is strictly greater than zero.
+            // editor's 0-based line.
             int lineno = error.Line - 1;
-            if (lineno > 0)
+            if (lineno >= 0)
             {
                 if (this.Model.SelectedDocument == null) return;
                 this.Model.SelectedDocument.SelectLineNumber(lineno);
@@ -1182,9 +1188,10 @@ namespace RENRITIA.ScriptEditor
 
         private void toolStripButtonDebugParameters_Click(object sender, EventArgs e)
         {
+            if (this.Model.CurrentMessageType == null) { return; }
             DispatchMessage msg = null;
             // The same per-name cache is used by the run handlers, so values edited here take
-            // effect on the next run. This handler requires a current script.
+            // effect on the next run.
             if (this.Model.CurrentMessageParameters.ContainsKey(this.Model.CurrentMessageType.Name))
             {
                 msg = this.Model.CurrentMessageParameters[this.Model.CurrentMessageType.Name];
@@ -1288,13 +1295,16 @@ namespace RENRITIA.ScriptEditor
             // Remove those bars and items will get destroyed.
             foreach (var bar in bars)
                 dotNetBarManager.Bars.Remove(bar);
+            this.Model.ActiveDocuments.Clear();
 
             // Open documents are thrown away without the unsaved-work prompt. The single
             // confirmation above is the only guard.
             RefreshScriptList();
 
-            // This reopens whatever item the script combo still has selected, so that script gets
-            // a fresh editor tab after the reload.
+            // The current script is taken from the reloaded list (none once it is deleted) and
+            // selected in the script combo, which reopens it in a fresh editor tab.
+            this.Model.CurrentMessageType = this.Model.DevelopmentScripts.SingleOrDefault(a => a.Id == this.Model.CurrentMessageType?.Id);
+            cmbScriptList.SelectedItem = this.Model.CurrentMessageType;
             cmbScriptList_SelectedIndexChanged(sender, e);
         }
 
@@ -1674,6 +1684,7 @@ namespace RENRITIA.ScriptEditor
         {
             // One find/replace window is reused until it is disposed. It is bound to the editor
             // that was selected when it was created.
+            if (this.Model.SelectedDocument == null) return;
             if (formReplaceForm == null || formReplaceForm.IsDisposed)
             {
                 formReplaceForm = new FindReplaceForm(this.Model.SelectedDocument.syntaxEditorScript, new FindReplaceOptions());
@@ -1688,6 +1699,7 @@ namespace RENRITIA.ScriptEditor
 
         private void buttonItemGotoLine_Click(object sender, EventArgs e)
         {
+            if (this.Model.SelectedDocument == null) return;
             FormGotoLine formGoToLine = new FormGotoLine(this.Model.SelectedDocument.syntaxEditorScript);
             formGoToLine.ShowDialog();
 

@@ -117,14 +117,15 @@ namespace RENRITIA.ScriptEditor
                 errorProviderManager.SetError(tbScriptName, "Not a valid name.  Hint: Start your variable with a letter and use letters or numbers afterwards.");
                 _bHasError = true;
             }
+            f.Dispose();
 
 
             // check that the name isn't used in another script
-            if (this.Script.Id == 0)
-                if (DM.Library.DataAccess.Adapter.DispatchMessageTypeAdapter.NameExists(tbScriptName.Text))
+            if (DM.Library.DataAccess.Adapter.DispatchMessageTypeAdapter.NameExists(tbScriptName.Text))
+                if (DM.Library.DataAccess.Adapter.DispatchMessageTypeAdapter.Get(tbScriptName.Text).Id != this.Script.Id)
                 {
-                    // This is only reached for new scripts (Id 0). An existing script keeps its
-                    // own name without a duplicate check.
+                    // A new script (Id 0) may take no used name; an existing script may keep its
+                    // own.
                     errorProviderManager.SetError(tbScriptName, "Script name already defined.");
                     _bHasError = true;
                 }

@@ -56,9 +56,9 @@ namespace RENRITIA.ScriptEditor
         {
             base.OnClosing(e);
 
-            // Values are copied back on every uncancelled close, whichever button closed the form,
-            // because nothing here checks DialogResult.
-            if (!e.Cancel)
+            // Values are copied back on every uncancelled close, except through Close Window, whose
+            // DialogResult is Cancel.
+            if (!e.Cancel && DialogResult != DialogResult.Cancel)
             {
                 _ConnectionInfo.AilNode = tbAilNodeName.Text;
                 _ConnectionInfo.AilConnectionString = tbAilConnectionString.Text;

@@ -245,9 +245,11 @@ namespace RENRITIA.ScriptEditor
                 {
                     if (sqc.Name == queueConnection.Name)
                     {
-                        // A queue that already exists keeps its classes and loses all its
-                        // parameters; new parameters are added only for queues created below.
+                        // A queue that already exists keeps its classes and gets the project's
+                        // parameters in place of its own.
                         sqc.Parameters.RemoveAll();
+                        foreach (var param in queueConnection.Parameters)
+                            sqc.Parameters.Add(new ScriptingQueueConnectionsSection.QueuesElementCollection.QueueElement.ParametersElementCollection.ParameterElement { Name = param.Name, Value = param.Value });
                         exists = false;
                         break;
                     }

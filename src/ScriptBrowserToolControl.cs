@@ -26,7 +26,7 @@ namespace RENRITIA.ScriptEditor
 
 
 
-        public bool UseCheckboxes{ get; set; }
+        public bool UseCheckboxes{ get => treeViewScriptBrowser.CheckBoxes; set => treeViewScriptBrowser.CheckBoxes = value; }
         public ScriptBrowserToolControl()
         {
             InitializeComponent();
@@ -263,9 +263,10 @@ namespace RENRITIA.ScriptEditor
                 return;
 
             TreeNode draggedNode = (TreeNode)e.Data.GetData(typeof(TreeNode));
-            DispatchMessageType scriptToMove = draggedNode.Tag as DispatchMessageType;
+            DispatchMessageType scriptToMove = draggedNode?.Tag as DispatchMessageType;
 
-            // A dragged package node carries a Package tag and is ignored here.
+            // A dragged package node carries a Package tag and is ignored here, and so is data
+            // dropped from another application, which holds no tree node.
             if (scriptToMove == null)
                 return;
 

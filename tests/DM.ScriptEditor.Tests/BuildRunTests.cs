@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Common;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ActiproSoftware.SyntaxEditor;
 using DevComponents.DotNetBar;
 using DM.Library;
+using DM.Library.DataAccess;
 using DM.Library.DataAccess.Adapter;
 using DM.Library.Domain;
 using Newtonsoft.Json;
@@ -26,7 +28,9 @@ namespace DM.ScriptEditor.Tests
             {
                 Editor.AddScript("Draft", MessageTypeEnum.Event, "ctx.Log(\"a\");");
                 long live = Editor.AddScript("Live", MessageTypeEnum.Task, "ctx.Log(\"v1\")", VB, publish: true).Id;
+                Editor.AddScript("Pub", MessageTypeEnum.Event, "ctx.Log(\"p1\");", publish: true);
                 ed.Start();
+                ed.Run("toolStripButtonSave_Click");   // nothing open: nothing to save
                 LabelItem state = ed.Field<LabelItem>("toolStripLabelState");
 
                 ed.Open("Draft").syntaxEditorScript.Text = "ctx.Log(\"b\");";
@@ -53,6 +57,21 @@ namespace DM.ScriptEditor.Tests
                 ed.Run("toolStripButtonSave_Click");
                 Assert.Equal(new[] { "2 0 ctx.Log(\"v3\")", "1 1 ctx.Log(\"v1\")" },
                     DispatchMessageTypeAdapter.GetScriptVersions(live).Select(v => v.Version + " " + v.IsActive + " " + v.Script));
+
+                // A new version the database refuses leaves the edit unsaved.
+                ed.Open("Pub").syntaxEditorScript.Text = "ctx.Log(\"p2\");";
+                using (DbConnection conn = DbHelper.GetConnection(ed.Project.Connection.GetConnectionString(), ed.Project.Connection.ConnectionType))
+                {
+                    conn.Open();
+                    DbCommand command = conn.CreateCommand();
+                    command.CommandText = "CREATE TRIGGER Full BEFORE INSERT ON DispatchMessageScript BEGIN SELECT RAISE(ABORT, 'disk full'); END";
+                    command.ExecuteNonQuery();
+                }
+                ed.AnswerMessage("Yes");
+                ed.AnswerMessage("OK");
+                ed.Run("toolStripButtonSave_Click");
+                Assert.Contains("disk full", ed.Messages.Last());
+                Assert.Equal("Pub*", Tab(ed));
             }
         }
 
@@ -135,6 +154,7 @@ namespace DM.ScriptEditor.Tests
             {
                 Editor.AddScript("Price", MessageTypeEnum.Endpoint, "return new { Sum = int.Parse(ctx.Data) * 2 };");
                 ed.Start();
+                ed.Run("toolStripButtonDebugParameters_Click");   // nothing open: no dialog
                 ed.Open("Price");
                 ed.Answer(f => { Editor.All(f).OfType<TextBox>().Single().Text = "5"; return Editor.Click(f, "OK"); });
                 ed.Run("toolStripButtonDebugParameters_Click");

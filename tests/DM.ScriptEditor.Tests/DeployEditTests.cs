@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -194,6 +195,8 @@ namespace DM.ScriptEditor.Tests
                 Editor.AddScript("A", Event, "ctx.Log(ctx.Data);\nctx.Log(\"x\");");
                 Editor.AddScript("B", Event, "ctx.Log(ctx.Data);");
                 ed.Start();
+                ed.Run("buttonItemFind_Click");   // nothing open: neither opens
+                ed.Run("buttonItemGotoLine_Click");
                 ScriptEditorControl a = ed.Open("A");
                 ed.Run("buttonItemFind_Click");
                 FindReplaceForm find = Application.OpenForms.OfType<FindReplaceForm>().Single();
@@ -248,6 +251,19 @@ namespace DM.ScriptEditor.Tests
                     new[] { "C", saved, dropped }.Select(n => DispatchMessageTypeAdapter.Get(n).Script));
                 Assert.Equal("ctx.Log(\"" + dropped + "\");", ed.Form.Model.DevelopmentScripts.Single(s => s.Name == dropped).Script);
                 Assert.Empty(ed.Messages);
+
+                // A tab closed by middle click while another is shown saves its own script.
+                ed.Open("A").syntaxEditorScript.Text = "ctx.Log(\"A3\");";
+                ed.Open("B").syntaxEditorScript.Text = "ctx.Log(\"B3\");";
+                TabControl tabs = DocumentBar(ed).Controls.OfType<TabControl>().Single();
+                Rectangle first = tabs.GetTabRect(0);
+                ed.Answer(f => Editor.Click(f, "Save"));
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Middle, 1, first.X + first.Width / 2, first.Y + first.Height / 2, 0) });
+                Assert.Equal("ctx.Log(\"A3\");", DispatchMessageTypeAdapter.Get("A").Script);
+                Assert.NotEqual("ctx.Log(\"B3\");", DispatchMessageTypeAdapter.Get("B").Script);
+                Assert.Equal(new[] { "B*" }, ed.Form.Model.ActiveDocuments.Values.Select(d => d.Text));
+                Assert.Equal("B", ed.Form.Model.CurrentMessageType.Name);
             }
         }
 
@@ -267,10 +283,15 @@ namespace DM.ScriptEditor.Tests
             };
         }
 
+        private static Bar DocumentBar(Editor ed)
+        {
+            return Editor.All(ed.Form).OfType<Bar>().Single(b => b.Items.OfType<DockContainerItem>().Any(i => i.Control is ScriptEditorControl));
+        }
+
         /// <summary>Clicks the close box of the document bar's selected tab, answering the unsaved-work dialog; returns the tab's script.</summary>
         private static string CloseTab(Editor ed, string button)
         {
-            Bar bar = Editor.All(ed.Form).OfType<Bar>().Single(b => b.Items.OfType<DockContainerItem>().Any(i => i.Control is ScriptEditorControl));
+            Bar bar = DocumentBar(ed);
             string name = ((DispatchMessageType)bar.SelectedDockContainerItem.Tag).Name;
             ed.Answer(f => Editor.Click(f, button));
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar.Controls.OfType<Label>().Single(), new object[] { EventArgs.Empty });

@@ -148,8 +148,11 @@ namespace DM.ScriptEditor.Tests
                     new[] { "SchemaUser", "AssemblyReferenceFolders", "AssemblyReferences", "ScriptNamespaces", "DispatchManagerAppServer" }.Select(k => ConfigurationManager.AppSettings[k]));
                 Assert.Equal(second.Connection.GetConnectionString(), ConfigurationManager.ConnectionStrings["AiDb"].ConnectionString);
                 Assert.Equal("Data Source=second.sdf", ConfigurationManager.ConnectionStrings["Reports"].ConnectionString);
-                var queue = ScriptingQueueConnections.Config.Queues.Cast<ScriptingQueueConnectionsSection.QueuesElementCollection.QueueElement>().Single(q => q.Name == "SecondQueue");
-                Assert.Equal("second", queue.Parameters.Cast<ScriptingQueueConnectionsSection.QueuesElementCollection.QueueElement.ParametersElementCollection.ParameterElement>().Single().Value);
+                Assert.Equal("second", QueueParameter("SecondQueue"));
+                // Applied again, the queue now in the file takes the project's parameters.
+                second.QueueConnections[0].Parameters[0].Value = "changed";
+                Program.ApplyProjectSettings(second);
+                Assert.Equal("changed", QueueParameter("SecondQueue"));
 
                 // The library saves into, and the editor reloads from, the second project's database.
                 Editor.AddScript("SecondScript", MessageTypeEnum.Task, "ctx.Log(\"x\")", ScriptLanguageEnum.VB);
@@ -181,6 +184,37 @@ namespace DM.ScriptEditor.Tests
                 form.Close();
                 Assert.Equal(DbHelper.DatabaseConnectionTypeEnum.Oracle, connection.ConnectionType);
             }
+        }
+
+        [Fact]
+        public void CancelledServerAndQueueEditsLeaveTheConnectionsAsTheyWere()
+        {
+            using (var ed = new Editor())
+            {
+                var connection = new ServerConnection { AilConnectionString = "Data Source=a.sdf" };
+                ed.Answer(f =>
+                {
+                    Editor.Field<TextBox>(f, "tbAilConnectionString").Text = "Data Source=b.sdf";
+                    return Editor.Click(f, "Close Window");
+                });
+                using (var form = new FormServerEdit(connection)) form.ShowDialog();
+                Assert.Equal("Data Source=a.sdf", connection.AilConnectionString);
+
+                var queue = new QueueConnection { Name = "Inbox", Parameters = { new QueueConnectionParameter { Name = "queueName", Value = "inbox" } } };
+                ed.Answer(f =>
+                {
+                    Editor.Field<DataGridView>(f, "dataQueueProperties").Rows[0].Cells[1].Value = "edited";
+                    return Editor.Click(f, "Cancel");
+                });
+                using (var form = new FormQueueEditor()) { form.Model.QueueConfig = queue; form.ShowDialog(); }
+                Assert.Equal("inbox", queue.Parameters.Single().Value);
+            }
+        }
+
+        private static string QueueParameter(string queue)
+        {
+            return ScriptingQueueConnections.Config.Queues.Cast<ScriptingQueueConnectionsSection.QueuesElementCollection.QueueElement>().Single(q => q.Name == queue)
+                .Parameters.Cast<ScriptingQueueConnectionsSection.QueuesElementCollection.QueueElement.ParametersElementCollection.ParameterElement>().Single().Value;
         }
 
         private static void Handler(object owner, string name)

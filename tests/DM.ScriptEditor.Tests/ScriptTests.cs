@@ -153,6 +153,7 @@ namespace DM.ScriptEditor.Tests
                 ed.AnswerMessage("Yes");
                 ed.Run("toolStripButtonDeleteScript_Click");
                 Assert.Null(DispatchMessageTypeAdapter.Get("Sum"));
+                Assert.Null(ed.Form.Model.CurrentMessageType);
 
                 DeleteKey(ed, Tree(ed).Nodes.Cast<TreeNode>().Single(n => n.Text == "Orders").Nodes[0], 2);
                 Assert.Null(DispatchMessageTypeAdapter.Get("OnOrder"));
@@ -183,6 +184,8 @@ namespace DM.ScriptEditor.Tests
 
                 Rectangle target = package.Bounds;
                 Point screen = tree.PointToScreen(new Point(target.X + 2, target.Y + target.Height / 2));
+                // Text dragged in from another application holds no tree node and moves nothing.
+                Raise(tree, "OnDragDrop", new DragEventArgs(new DataObject("text"), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy));
                 Raise(tree, "OnDragDrop", new DragEventArgs(new DataObject(nightly), 0, screen.X, screen.Y, DragDropEffects.Move, DragDropEffects.Move));
                 Assert.Equal(billing.Id, DispatchMessageTypeAdapter.Get("Nightly").PackageId);
                 Assert.Same(package, nightly.Parent);
@@ -203,6 +206,9 @@ namespace DM.ScriptEditor.Tests
                 ed.AnswerMessage("Yes");
                 ClickItem(ed, "buttonItemReloadScripts");
                 Assert.Equal(new[] { "Later", "Sum" }, scripts.Items.Cast<DispatchMessageType>().Select(s => s.Name).OrderBy(n => n));
+                // The open script is reopened from the reloaded list.
+                Assert.Equal(new[] { "Sum" }, Tabs(ed));
+                Assert.Same(ed.Form.Model.DevelopmentScripts.Single(s => s.Name == "Sum"), ed.Form.Model.ActiveDocuments.Keys.Single());
 
                 Editor.AddScript("Latest", MessageTypeEnum.Task, "ctx.Log(\"latest\")", ScriptLanguageEnum.VB);
                 ed.AnswerMessage("Yes");
@@ -241,6 +247,21 @@ namespace DM.ScriptEditor.Tests
                 const string invalid = "Not a valid name.  Hint: Start your variable with a letter and use letters or numbers afterwards.|";
                 Assert.Equal(new[] { "|Field is required", invalid, invalid, invalid, "Script name already defined.|" }, errors);
                 Assert.Equal("Shipping", script.Name);
+
+                // An existing script keeps its own name but may not take another's.
+                Editor.AddScript("Other", MessageTypeEnum.Endpoint, "return 2;");
+                ed.Answer(f =>
+                {
+                    TypeIn(f, "tbScriptName", "Other");
+                    Ok(f);
+                    errors.Add(Editor.Field<ErrorProvider>(f, "errorProviderManager").GetError(Editor.Field<TextBox>(f, "tbScriptName")));
+                    return false;
+                });
+                ed.Answer(Properties("Sum", false));
+                DispatchMessageType sum = DispatchMessageTypeAdapter.Get("Sum");
+                Assert.True(FormScriptPropertyView.Show(sum));
+                Assert.Equal("Script name already defined.", errors.Last());
+                Assert.Equal("Sum", sum.Name);
             }
         }
 
