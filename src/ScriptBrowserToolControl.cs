@@ -15,8 +15,8 @@ namespace RENRITIA.ScriptEditor
         /// Index into imageListDocuments. 0 is the image keyed "Package".
         /// </summary>
         const int Package_Icon = 0;
-        const int Script_Production_Icon = 1;
-        const int Script_Error_Icon = 2;
+        const int Script_Error_Icon = 1;
+        const int Script_Production_Icon = 2;
         const int Script_Development_Icon = 3;
 
         public event EventHandler<SelectedScriptEventArgs> OnSelectedScript;
@@ -112,9 +112,9 @@ namespace RENRITIA.ScriptEditor
 
             if (compileErrors)
             {
-                return 1;
+                return Script_Error_Icon;
             }
-            return isProduction ? 2 : 3;
+            return isProduction ? Script_Production_Icon : Script_Development_Icon;
         }
         /// <summary>
         /// Walks only top-level nodes and their direct children. Every script in the tree must
@@ -285,13 +285,13 @@ namespace RENRITIA.ScriptEditor
         /// <summary>
         /// Depth-first, with each node listed before its children.
         /// </summary>
-        public static List<TreeNode> GetAllNodes(TreeNode _self)
+        public static List<TreeNode> GetAllNodes(TreeNode root)
         {
             List<TreeNode> treeNodes = new List<TreeNode>();
 
-            treeNodes.Add(_self);
+            treeNodes.Add(root);
 
-            foreach (TreeNode tn in _self.Nodes)
+            foreach (TreeNode tn in root.Nodes)
             {
                 // merge those lists 
                 treeNodes.AddRange(GetAllNodes(tn));
@@ -313,11 +313,11 @@ namespace RENRITIA.ScriptEditor
             }
         }
 
-        public static List<TreeNode> GetAllNodes(TreeView _self)
+        public static List<TreeNode> GetAllNodes(TreeView treeView)
         {
             List<TreeNode> treeNodes = new List<TreeNode>();
 
-            foreach (TreeNode node in _self.Nodes)
+            foreach (TreeNode node in treeView.Nodes)
             {
                 // merge those lists 
                 treeNodes.AddRange(GetAllNodes(node));
