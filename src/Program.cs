@@ -72,26 +72,25 @@ namespace RENRITIA.ScriptEditor
         /// <returns></returns>
         public static long FindRunningMutex()
         {
-            long l = 0;
+            long slot = 0;
             while (true)
             {
                 // Slot names share one prefix, so the slot number alone tells running copies
                 // apart; keep this format in step with the name used in Main.
-                var mutexName = string.Format("DM.ScriptEditor.Exe:{0}", l);
+                var mutexName = string.Format("DM.ScriptEditor.Exe:{0}", slot);
                 try
                 {
                     // Opening succeeds only while another copy holds this slot, so the handle is
                     // closed at once and the scan moves on.
-                    var _ = Mutex.OpenExisting(mutexName);
-                    _.Close();
+                    Mutex.OpenExisting(mutexName).Close();
                 }
                 catch (WaitHandleCannotBeOpenedException)
                 {
                     // The first slot with no mutex is free; with no copies running this returns 0.
-                    return l;
+                    return slot;
                 }
                 catch (UnauthorizedAccessException) { }
-                l++;
+                slot++;
             }
         }
 
@@ -173,22 +172,22 @@ namespace RENRITIA.ScriptEditor
 
         static void ApplySchemaChanges()
         {
-            using (var _database = SqlCommandFactory.GetDatabase("AiDb"))
+            using (var database = SqlCommandFactory.GetDatabase("AiDb"))
             {
                 string query = DbHelper.ParseParameters("UPDATE [#_Schema_User_#].[DispatchMessageType] " +
                         "SET [MessageType] = 'EventModule' " +
-                        "WHERE [MessageType] = 'Event2' ", _database);
-                SqlCommandFactory.ExecuteScalerCommand(_database, query);
+                        "WHERE [MessageType] = 'Event2' ", database);
+                SqlCommandFactory.ExecuteScalerCommand(database, query);
 
                 query = DbHelper.ParseParameters("UPDATE [#_Schema_User_#].[DispatchMessageType] " +
                         "SET [MessageType] = 'TaskModule' " +
-                        "WHERE [MessageType] = 'Task2' ", _database);
-                SqlCommandFactory.ExecuteScalerCommand(_database, query);
+                        "WHERE [MessageType] = 'Task2' ", database);
+                SqlCommandFactory.ExecuteScalerCommand(database, query);
 
                 query = DbHelper.ParseParameters("UPDATE [#_Schema_User_#].[DispatchMessageType] " +
                         "SET [MessageType] = 'EndpointModule' " +
-                        "WHERE [MessageType] = 'Endpoint2' ", _database);
-                SqlCommandFactory.ExecuteScalerCommand(_database, query);
+                        "WHERE [MessageType] = 'Endpoint2' ", database);
+                SqlCommandFactory.ExecuteScalerCommand(database, query);
 
             }
 
@@ -217,21 +216,20 @@ namespace RENRITIA.ScriptEditor
             Properties.Settings.Default.Reload(); //Clear any previously loaded settings
             foreach (var dataSourceConnection in selectedProject.ConnectionStrings)
             {
-                // Despite its name, this flag is true when no entry has the name yet and an entry
-                // must be added.
-                bool exists = true;
+                // True while no entry has the name yet, so an entry must be added.
+                bool missing = true;
                 foreach (ConnectionStringSettings connectionString in settings.ConnectionStrings)
                 {
                     if (connectionString.Name == dataSourceConnection.Name)
                     {
                         connectionString.ConnectionString = dataSourceConnection.ConnectionString;
                         connectionString.ProviderName = dataSourceConnection.ProviderName;
-                        exists = false;
+                        missing = false;
                         break;
                     }
                 }
 
-                if (exists)
+                if (missing)
                 {
                     settings.ConnectionStrings.Add(dataSourceConnection.GetConnectionStringSetting());
                 }
@@ -240,7 +238,7 @@ namespace RENRITIA.ScriptEditor
             ScriptingQueueConnectionsSection queueConnections = (ScriptingQueueConnectionsSection)configurationFile.GetSection("Scripting.QueueConnections");
             foreach (var queueConnection in selectedProject.QueueConnections)
             {
-                bool exists = true;
+                bool missing = true;
                 foreach (ScriptingQueueConnectionsSection.QueuesElementCollection.QueueElement sqc in queueConnections.Queues)
                 {
                     if (sqc.Name == queueConnection.Name)
@@ -250,12 +248,12 @@ namespace RENRITIA.ScriptEditor
                         sqc.Parameters.RemoveAll();
                         foreach (var param in queueConnection.Parameters)
                             sqc.Parameters.Add(new ScriptingQueueConnectionsSection.QueuesElementCollection.QueueElement.ParametersElementCollection.ParameterElement { Name = param.Name, Value = param.Value });
-                        exists = false;
+                        missing = false;
                         break;
                     }
                 }
 
-                if (exists)
+                if (missing)
                 {
                     ScriptingQueueConnectionsSection.QueuesElementCollection.QueueElement sqc = new ScriptingQueueConnectionsSection.QueuesElementCollection.QueueElement();
                     sqc.Name = queueConnection.Name;
