@@ -110,14 +110,14 @@ namespace RENRITIA.ScriptEditor
 			}
 		}
 
-		private bool ModifiedMessage(DispatchMessageType v)
+		private bool ModifiedMessage(DispatchMessageType importedMessage)
 		{
 			// Matching is by name only; SingleOrDefault throws if two current scripts share a
 			// name.
-			DispatchMessageType msg = this.CurrentCfg.MessageTypes.SingleOrDefault(a => a.Name == v.Name);
+			DispatchMessageType msg = this.CurrentCfg.MessageTypes.SingleOrDefault(a => a.Name == importedMessage.Name);
 			if (msg == null)
 				return true;
-			return msg.Script != v.Script;
+			return msg.Script != importedMessage.Script;
 		}
 
 		private void treeViewImportScripts_AfterSelect(object sender, TreeViewEventArgs e)

@@ -45,8 +45,7 @@ namespace RENRITIA.ScriptEditor
         /// </summary>
         private void buttonRevertScript_Click(object sender, EventArgs e)
         {
-            var deleteForSure = MessageBox.Show("Are you sure?", "Revert Development Script", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            if (deleteForSure == DialogResult.Yes)
+            if (MessageBox.Show("Are you sure?", "Revert Development Script", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 DialogResult = DialogResult.Yes;
             }

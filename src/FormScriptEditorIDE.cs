@@ -502,7 +502,7 @@ namespace RENRITIA.ScriptEditor
             msgType.MessageType = MessageTypeEnum.Event.ToString();
             if (FormScriptPropertyView.Show(msgType))
             {
-                string oldName = msgType.Name;
+                string scriptName = msgType.Name;
                 // Create an appropriate template script for the script type
                 if (msgType.MessageType == MessageTypeEnum.Event.ToString())
                 {
@@ -595,7 +595,7 @@ namespace RENRITIA.ScriptEditor
                 RefreshScriptList();
                 // The name is captured after the property dialog, so the new entry can be found
                 // again by name in the refreshed list.
-                SelectedScript(oldName);
+                SelectedScript(scriptName);
 
             }
         }
@@ -897,31 +897,31 @@ namespace RENRITIA.ScriptEditor
             if (compileResults.Count > 0)
             {
                 AddMessage("Compile complete with  " + compileResults.Count.ToString() + " Errors.");
-                foreach (CompilerError a in compileResults)
+                foreach (CompilerError error in compileResults)
                 {
                     // The image index follows the image list order set up in the designer: 0 is
                     // the error icon and 1 is the warning icon.
-                    ListViewItem item = listViewErrors.Items.Add(a.ErrorText, a.IsWarning ? 1 : 0);
+                    ListViewItem item = listViewErrors.Items.Add(error.ErrorText, error.IsWarning ? 1 : 0);
                     // Compiler line numbers count the generated header that wraps the script body.
                     // Shifting by HeaderLineCount and adding one maps them onto the body shown in
                     // the editor. For example, with a 12-line header (HeaderLineCount 13, one past
                     // the header), compiler line 15 becomes body line 3.
-                    a.Line = a.Line - scriptDefinition.HeaderLineCount + 1;
+                    error.Line = error.Line - scriptDefinition.HeaderLineCount + 1;
                     // Errors reported inside the header would map to zero or below, so they are
                     // pinned to the first body line.
-                    if (a.Line < 1) {a.Line = 1;}
+                    if (error.Line < 1) {error.Line = 1;}
                     // Errors reported in any trailing wrapper text are pinned to the last body
                     // line, so a double-click never targets a line past the end of the editor
                     // text.
-                    if (a.Line > scriptDefinition.BodyLineCount) { a.Line = scriptDefinition.BodyLineCount; }
+                    if (error.Line > scriptDefinition.BodyLineCount) { error.Line = scriptDefinition.BodyLineCount; }
                     // The subitem order must match the column headers: error number, then script
                     // name under "File", then line, then column. The double-click handler reads
                     // the script name back from subitem index 2.
-                    item.SubItems.AddRange(new string[] { a.ErrorNumber, msgType.Name, a.Line.ToString(), a.Column.ToString() });
-                    item.Tag = a;
+                    item.SubItems.AddRange(new string[] { error.ErrorNumber, msgType.Name, error.Line.ToString(), error.Column.ToString() });
+                    item.Tag = error;
                     // CompileErrors is reset to empty before compiling and rebuilt here, one line
                     // per diagnostic, warnings included.
-                    msgType.CompileErrors += String.Format("{0}:{1} - {2}:{3}\n", a.ErrorNumber, a.ErrorText, a.FileName, a.Line);
+                    msgType.CompileErrors += String.Format("{0}:{1} - {2}:{3}\n", error.ErrorNumber, error.ErrorText, error.FileName, error.Line);
                 }
             }
             else
@@ -1029,8 +1029,7 @@ namespace RENRITIA.ScriptEditor
                         var result = InvokeEndpointScript(this, e);
                         if (result != null)
                         {
-                            string o = TryAndSerializeResult(result);
-                            AddMessage(o);
+                            AddMessage(TryAndSerializeResult(result));
                         }
                         else
                         {
@@ -1124,8 +1123,7 @@ namespace RENRITIA.ScriptEditor
                 // up by the scripting engine so that the form can catch them and print
                 ScriptEngine.LogMessageEvent += new DM.Library.LogMessageHandler(ScriptEngine_LogMessageEvent);
 
-                var result = ScriptEngine.ExecuteEndpoint(this.Model.CurrentMessageType, msg.Data, "testuser");
-                return result;
+                return ScriptEngine.ExecuteEndpoint(this.Model.CurrentMessageType, msg.Data, "testuser");
             }
             catch (Exception ex)
             {
@@ -1528,9 +1526,9 @@ namespace RENRITIA.ScriptEditor
                 }
             }
 
-            InvokeFeedback(string.Format("Add external references: "));
+            InvokeFeedback("Add external references: ");
             dotNetProjectResolver.AddExternalReference(AppDomain.CurrentDomain.BaseDirectory + "DM.Library.dll");
-            InvokeFeedback(string.Format("Building Environment"));
+            InvokeFeedback("Building Environment");
             // This must follow the loads above, so the editor's IntelliSense includes every
             // assembly loaded into the AppDomain at that point.
             dotNetProjectResolver.AddAllAssembliesInAppDomainAsExternalReferences();
@@ -1603,13 +1601,13 @@ namespace RENRITIA.ScriptEditor
             DeleteAilScript(sender, e);
         }
 
-        private void DeleteAilPackage(Package p)
+        private void DeleteAilPackage(Package package)
         {
             // Scripts in the deleted package are reassigned rather than deleted, and the editors
             // are reloaded afterwards.
             if (MessageBox.Show("About to remove package from this configuration.  All scripts assigned will be moved to 'Not Assigned'.  Remove Package ?", "Script Editor", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                DispatchMessageAdapter.DeletePackage(p);
+                DispatchMessageAdapter.DeletePackage(package);
                 ReloadScripts(this, new EventArgs());
             }
         }

@@ -52,29 +52,29 @@ namespace RENRITIA.ScriptEditor
             }
         }
 
-        public static bool Show(DispatchMessageType dmt)
+        public static bool Show(DispatchMessageType messageType)
         {
             // Reset so that a Cancel never leaves the value from an earlier dialog in place.
             UpdateServiceWithSettings = false;
-            FormScriptPropertyView _frmProps = new FormScriptPropertyView();
+            FormScriptPropertyView form = new FormScriptPropertyView();
             // The dialog edits a clone. On Cancel the caller's object is left untouched. On OK
             // only the fields listed below are copied back.
-            _frmProps.Script = dmt.Clone();
-            _frmProps.Packages = DM.Library.DataAccess.Adapter.DispatchMessageAdapter.GetPackages();
+            form.Script = messageType.Clone();
+            form.Packages = DM.Library.DataAccess.Adapter.DispatchMessageAdapter.GetPackages();
 
-            if (_frmProps.ShowDialog() == DialogResult.OK)
+            if (form.ShowDialog() == DialogResult.OK)
             {
                 // Read only on OK. The checkbox starts checked.
-                UpdateServiceWithSettings = _frmProps.checkBoxUpdateService.Checked;
-                dmt.Active = _frmProps.Script.Active;
-                dmt.Description = _frmProps.Script.Description;
-                dmt.Id = _frmProps.Script.Id;
-                dmt.Name = _frmProps.Script.Name;
-                dmt.Version = _frmProps.Script.Version;
-                dmt.MessageType = _frmProps.Script.MessageType;
-                dmt.Configuration = _frmProps.Script.Configuration;
-                dmt.IsSyncMessage = _frmProps.Script.IsSyncMessage;
-                dmt.PackageId = _frmProps.Script.PackageId;
+                UpdateServiceWithSettings = form.checkBoxUpdateService.Checked;
+                messageType.Active = form.Script.Active;
+                messageType.Description = form.Script.Description;
+                messageType.Id = form.Script.Id;
+                messageType.Name = form.Script.Name;
+                messageType.Version = form.Script.Version;
+                messageType.MessageType = form.Script.MessageType;
+                messageType.Configuration = form.Script.Configuration;
+                messageType.IsSyncMessage = form.Script.IsSyncMessage;
+                messageType.PackageId = form.Script.PackageId;
                 return true;
             }
             else
@@ -83,13 +83,13 @@ namespace RENRITIA.ScriptEditor
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            bool _bHasError = false;
+            bool hasError = false;
 
 
             if (String.IsNullOrEmpty(tbScriptName.Text))
             {
                 errorProviderManager.SetError(tbScriptName, "Field is required");
-                _bHasError = true;
+                hasError = true;
             }
 
             // Captures the grid edits before validation. This runs even when the dialog stays
@@ -100,24 +100,24 @@ namespace RENRITIA.ScriptEditor
             if (tbScriptName.Text.Contains(' '))
             {
                 errorProviderManager.SetError(tbScriptName, "Cannot have spaces located in the name");
-                _bHasError = true;
+                hasError = true;
             }
 
             if (String.IsNullOrEmpty(tbDescription.Text))
             {
                 errorProviderManager.SetError(tbDescription, "Field is required");
-                _bHasError = true;
+                hasError = true;
             }
 
             // IsValidIdentifier rejects leading digits, symbols and C# keywords. The earlier space
             // check overlaps with it but gives a clearer message.
-            CodeDomProvider f = CodeDomProvider.CreateProvider("C#");  // using the CodeDom check for safe variable names
-            if (!f.IsValidIdentifier(tbScriptName.Text))
+            CodeDomProvider provider = CodeDomProvider.CreateProvider("C#");  // using the CodeDom check for safe variable names
+            if (!provider.IsValidIdentifier(tbScriptName.Text))
             {
                 errorProviderManager.SetError(tbScriptName, "Not a valid name.  Hint: Start your variable with a letter and use letters or numbers afterwards.");
-                _bHasError = true;
+                hasError = true;
             }
-            f.Dispose();
+            provider.Dispose();
 
 
             // check that the name isn't used in another script
@@ -127,7 +127,7 @@ namespace RENRITIA.ScriptEditor
                     // A new script (Id 0) may take no used name; an existing script may keep its
                     // own.
                     errorProviderManager.SetError(tbScriptName, "Script name already defined.");
-                    _bHasError = true;
+                    hasError = true;
                 }
 
             Script.MessageType = comboBoxMessageType.Text;
@@ -136,14 +136,14 @@ namespace RENRITIA.ScriptEditor
                 Script.PackageId = null;
             else
             {
-                Package _package = comboPackage.SelectedItem as Package;
-                Script.PackageId = _package.Id;
+                Package package = comboPackage.SelectedItem as Package;
+                Script.PackageId = package.Id;
             }
 
             // buttonOK has no DialogResult of its own (Mono closes a dialog as soon as a button
             // sets one, before this handler could reset it), so OK is set here only without
             // errors; None keeps the dialog open while errors are shown.
-            this.DialogResult = _bHasError ? DialogResult.None : DialogResult.OK;
+            this.DialogResult = hasError ? DialogResult.None : DialogResult.OK;
         }
 
         private void comboBoxMessageType_SelectedIndexChanged(object sender, EventArgs e)
@@ -214,12 +214,12 @@ namespace RENRITIA.ScriptEditor
                 DM.Library.DataAccess.Adapter.DispatchMessageAdapter.CreatePackage(editor.EnteredText);
                 // Clearing DataSource first forces the combo box to rebind to the new list.
                 comboPackage.DataSource = null;
-                List<Package> p = DM.Library.DataAccess.Adapter.DispatchMessageAdapter.GetPackages();
-                Packages = p;
-                comboPackage.DataSource = p;
+                List<Package> packages = DM.Library.DataAccess.Adapter.DispatchMessageAdapter.GetPackages();
+                Packages = packages;
+                comboPackage.DataSource = packages;
                 comboPackage.Refresh();
                 // This match is case-sensitive and exact, unlike the duplicate check above.
-                comboPackage.SelectedItem = p.SingleOrDefault(a => a.Name == editor.EnteredText);
+                comboPackage.SelectedItem = packages.SingleOrDefault(a => a.Name == editor.EnteredText);
             }
 
 
@@ -229,13 +229,13 @@ namespace RENRITIA.ScriptEditor
         {
             if (MessageBox.Show("About to remove the package from the list, are you sure ?", "", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                Package a = comboPackage.SelectedItem as Package;
+                Package package = comboPackage.SelectedItem as Package;
                 // With no package selected, nothing is deleted even after the user confirms.
-                if (a == null) return;
-                DM.Library.DataAccess.Adapter.DispatchMessageAdapter.DeletePackage(a);
-                List<Package> b = DM.Library.DataAccess.Adapter.DispatchMessageAdapter.GetPackages();
-                Packages = b;
-                comboPackage.DataSource = b;
+                if (package == null) return;
+                DM.Library.DataAccess.Adapter.DispatchMessageAdapter.DeletePackage(package);
+                List<Package> packages = DM.Library.DataAccess.Adapter.DispatchMessageAdapter.GetPackages();
+                Packages = packages;
+                comboPackage.DataSource = packages;
                 comboPackage.Refresh();
             }
         }

@@ -39,11 +39,11 @@ namespace RENRITIA.ScriptEditor
             base.OnParentChanged(e);
         }
 
-        public ScriptEditorControl(DotNetProjectResolver _dotNetProjectResolver)
+        public ScriptEditorControl(DotNetProjectResolver dotNetProjectResolver)
         {
             Model = new DataModel();
 
-            dotNetProjectResolver = _dotNetProjectResolver;
+            this.dotNetProjectResolver = dotNetProjectResolver;
 
             InitializeComponent();
 
@@ -68,50 +68,50 @@ namespace RENRITIA.ScriptEditor
         public void DisplayScriptType(DispatchMessageType messageType)
         {
             syntaxEditorScript.Enabled = true;
-            ScriptDefinition _script;
+            ScriptDefinition scriptDefinition;
             // Message type is matched by its enum name; any unmatched value, including an unknown
             // one, falls through to the task script.
             if (messageType.MessageType == MessageTypeEnum.Event.ToString())
-                _script = ScriptDefinition.GetEventScript(messageType);
+                scriptDefinition = ScriptDefinition.GetEventScript(messageType);
             else
             if (messageType.MessageType == MessageTypeEnum.Endpoint.ToString())
-                _script = ScriptDefinition.GetEndpointScript(messageType);
+                scriptDefinition = ScriptDefinition.GetEndpointScript(messageType);
             else
             if (messageType.MessageType == MessageTypeEnum.EventModule.ToString())
-                _script = ScriptDefinition.GetEventModuleScript(messageType);
+                scriptDefinition = ScriptDefinition.GetEventModuleScript(messageType);
             else
             if (messageType.MessageType == MessageTypeEnum.TaskModule.ToString())
-                _script = ScriptDefinition.GetTaskModuleScript(messageType);
+                scriptDefinition = ScriptDefinition.GetTaskModuleScript(messageType);
             else
             if (messageType.MessageType == MessageTypeEnum.EndpointModule.ToString())
-                _script = ScriptDefinition.GetEndpointModuleScript(messageType);
+                scriptDefinition = ScriptDefinition.GetEndpointModuleScript(messageType);
             else
-                _script = ScriptDefinition.GetTaskScript(messageType);
+                scriptDefinition = ScriptDefinition.GetTaskScript(messageType);
 
-            SyntaxLanguage _scriptLanguage;
+            SyntaxLanguage scriptLanguage;
 
             // Any language other than CSharp is shown as VB.
-            if (_script.Language == ScriptLanguageEnum.CSharp)
-                _scriptLanguage = new CSharpSyntaxLanguage();
+            if (scriptDefinition.Language == ScriptLanguageEnum.CSharp)
+                scriptLanguage = new CSharpSyntaxLanguage();
             else
-                _scriptLanguage = new VBSyntaxLanguage();
+                scriptLanguage = new VBSyntaxLanguage();
 
             // Counts carriage returns, so a header with CRLF or CR line ends gives its line count
             // (for example "a\r\nb\r\n" gives 2); a header using bare LF counts as 0.
-            Model.LinesInHeader = _script.Header.Length - _script.Header.Replace("\r", string.Empty).Length;
+            Model.LinesInHeader = scriptDefinition.Header.Length - scriptDefinition.Header.Replace("\r", string.Empty).Length;
 
             // The file extension follows the script language.
             syntaxEditorScript.Document.Filename = string.Format("{0}.{1}", messageType.Name,
-                (_script.Language == ScriptLanguageEnum.CSharp ? "cs" : "vb")) ;
-            syntaxEditorScript.Document.Language = _scriptLanguage;
+                (scriptDefinition.Language == ScriptLanguageEnum.CSharp ? "cs" : "vb")) ;
+            syntaxEditorScript.Document.Language = scriptLanguage;
             syntaxEditorScript.Document.LanguageData = dotNetProjectResolver;
 
 
-            syntaxEditorScript.Document.HeaderText = _script.Header;
+            syntaxEditorScript.Document.HeaderText = scriptDefinition.Header;
             // Header and footer are set apart from Text, so only the body is copied back into the
             // message type on edit.
-            syntaxEditorScript.Document.Text = _script.Body;
-            syntaxEditorScript.Document.FooterText = _script.Footer;
+            syntaxEditorScript.Document.Text = scriptDefinition.Body;
+            syntaxEditorScript.Document.FooterText = scriptDefinition.Footer;
             syntaxEditorScript.LineNumberMarginVisible = true;
             syntaxEditorScript.Document.Outlining.Mode = OutliningMode.Automatic;
             // Reparse after language, resolver and text are all set, so highlighting and automatic
@@ -137,9 +137,9 @@ namespace RENRITIA.ScriptEditor
                 syntaxEditorScript.SelectedView.GoToLine(targetLineNumber);
                 syntaxEditorScript.Focus();
             }
-            catch (Exception Ex)
+            catch (Exception ex)
             {
-                MessageBox.Show(Ex.Message);
+                MessageBox.Show(ex.Message);
             }
 
         }
